@@ -1,0 +1,35 @@
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Security.Principal;
+using System.ServiceModel;
+using System.Web.Http;
+using System.Security.Cryptography.X509Certificates;
+using System.DirectoryServices;
+using System.ServiceModel.Description;
+using System.Runtime.Serialization;
+using static NorleLin.LandeRo.productResponse;
+using System.Security.Cryptography;
+using System.Data.SqlClient;
+using System.ServiceModel.Web;
+
+namespace NorleLin.HR
+{
+    [DataContract]
+    public class GetemployeeResponse
+    {
+        String _Response_Code;
+        String _Response_Message;
+
+        List<employee> _employees;
+       
+        [DataMember]
+        public String Response_Code { get { return _Response_Code; } set { _Response_Code = value; } }
+        [DataMember]
+        public String Response_Message { get { return _Response_Message; } set { _Response_Message = value; } }
+        [DataMember]
+        public List<employee> employees { get { return _employees; } set { _employees = value; } }
+        
+    }
+}

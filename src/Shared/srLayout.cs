@@ -1,0 +1,364 @@
+using System;
+using System.Collections.Generic;
+using System.Web;
+using System.Data;
+using System.Data.Sql;
+using System.Data.SqlClient;
+using Newtonsoft.Json;
+using NorleLin.HR;
+
+namespace NorleLin.Shared
+{
+    public class srLayout : IsrLayout
+    {
+        private String Constr = "Data source=.;initial catalog=RT601;user id=sa;password=<password>";
+        public void DoWork()
+        {
+            var luser = ADWrapper.IsUserValid("erpuser@company.example", "<password>");
+        }
+
+        public ValidResp isUserValid(user objUser)
+        {
+            ValidResp objResponse = new ValidResp();
+            objResponse.status = true;
+            objResponse.Email = "erpuser@company.example";
+            using (SqlConnection oConn = new SqlConnection(Constr))
+            {
+                oConn.Open();
+                SqlTransaction trans = oConn.BeginTransaction();
+                using (SqlCommand cmdData = new SqlCommand("[rtsp_GetUserInfo]", oConn, trans))
+                {
+                    cmdData.CommandType = CommandType.StoredProcedure;
+                    cmdData.Parameters.Clear();
+                    cmdData.Parameters.Add(new SqlParameter { ParameterName = "@emailID", Value = "erpuser@company.example" });
+                    var userCat = cmdData.ExecuteScalar();
+                    var userCat1=userCat.ToString();
+                    objResponse.userCat = userCat1;
+                }
+            }
+
+
+            objResponse.status = false;
+            objResponse.Email = "";
+            return objResponse;
+        }
+
+        public List<LeaveApp> GetLeaveData()
+        {
+            LeaveAppsResponse objResponse = new LeaveAppsResponse();
+            try
+            {
+                objResponse.Response_Code = "0";
+                objResponse.Response_Message = "Success";
+                using (SqlConnection oConn = new SqlConnection(Constr))
+                {
+                    oConn.Open();
+                    SqlTransaction trans = oConn.BeginTransaction();
+                    using (SqlCommand cmdData = new SqlCommand("[rtsp_LeaveApplication]", oConn, trans))
+                    {
+                        cmdData.CommandType = CommandType.StoredProcedure;
+                        cmdData.Parameters.Clear();
+                        cmdData.Parameters.Add(new SqlParameter { ParameterName = "@flag", Value = 1 });
+                        var item = cmdData.ExecuteScalar();
+                        var item1 = item.ToString();
+                        return JsonConvert.DeserializeObject<List<LeaveApp>>((String)item1);
+                    }
+                }
+            }
+            catch
+            {
+                return null;
+            }
+            finally
+            {
+            }
+        }
+
+        public LeaveApp InsertLeave(LeaveApp ObjLeave)
+        {
+            try
+            {
+                using (SqlConnection oConn = new SqlConnection(Constr))
+                {
+                    oConn.Open();
+                    SqlTransaction trans = oConn.BeginTransaction();
+                    using (SqlCommand cmdData = new SqlCommand("[rtsp_LeaveApplication]", oConn, trans))
+                    {
+                        cmdData.CommandType = CommandType.StoredProcedure;
+                        cmdData.Parameters.Clear();
+                        cmdData.Parameters.Add(new SqlParameter { ParameterName = "@flag", Value = 2 });
+                        cmdData.Parameters.Add(new SqlParameter { ParameterName = "@Json", Value = JsonConvert.SerializeObject(ObjLeave) });
+                        cmdData.ExecuteNonQuery();
+                        trans.Commit();
+                        return ObjLeave;
+                    }
+                }
+            }
+            catch
+            {
+            }
+            return ObjLeave;
+        }
+
+        public List<salesdata> GetSalesDataStore(SmansalesdataRequest objReq)
+        {
+            LeaveAppsResponse objResponse = new LeaveAppsResponse();
+            try
+            {
+                objResponse.Response_Code = "0";
+                objResponse.Response_Message = "Success";
+                using (SqlConnection oConn = new SqlConnection(Constr))
+                {
+                    oConn.Open();
+                    SqlTransaction trans = oConn.BeginTransaction();
+                    using (SqlCommand cmdData = new SqlCommand("[rtp_DrillDownReportStore]", oConn, trans))
+                    {
+                        cmdData.CommandType = CommandType.StoredProcedure;
+                        cmdData.Parameters.Clear();
+                        cmdData.Parameters.Add(new SqlParameter { ParameterName = "@userMail", Value = objReq.userID });
+                        cmdData.Parameters.Add(new SqlParameter { ParameterName = "@DateFrom", Value = objReq.dateFrom });
+                        cmdData.Parameters.Add(new SqlParameter { ParameterName = "@ToDate", Value = objReq.dateTO });
+                        cmdData.Parameters.Add(new SqlParameter { ParameterName = "@cat", Value = objReq.LocCd });
+
+                        SqlDataAdapter da = new SqlDataAdapter(cmdData);
+                        DataSet ds = new DataSet();
+                        da.Fill(ds);
+                        DataTable dt = ds.Tables[0];
+
+                        var item = JsonConvert.SerializeObject(dt);
+                        return JsonConvert.DeserializeObject<List<salesdata>>((String)item);
+                    }
+                }
+            }
+            catch
+            {
+                return null;
+            }
+            finally
+            {
+            }
+        }
+
+        public List<salesdata> GetSalesData(salesdataRequest objReq)
+        {
+            LeaveAppsResponse objResponse = new LeaveAppsResponse();
+            try
+            {
+                objResponse.Response_Code = "0";
+                objResponse.Response_Message = "Success";
+                using (SqlConnection oConn = new SqlConnection(Constr))
+                {
+                    oConn.Open();
+                    SqlTransaction trans = oConn.BeginTransaction();
+                    using (SqlCommand cmdData = new SqlCommand("[PrSalesReportDASH]", oConn, trans))
+                    {
+                        cmdData.CommandType = CommandType.StoredProcedure;
+                        cmdData.Parameters.Clear();
+                        cmdData.Parameters.Add(new SqlParameter { ParameterName = "@userMail", Value = objReq.userID });
+                        cmdData.Parameters.Add(new SqlParameter { ParameterName = "@DateFrom", Value = objReq.dateFrom });
+                        cmdData.Parameters.Add(new SqlParameter { ParameterName = "@ToDate", Value = objReq.dateTO });
+
+                        SqlDataAdapter da = new SqlDataAdapter(cmdData);
+                        DataSet ds = new DataSet();
+                        da.Fill(ds);
+                        DataTable dt = ds.Tables[0];
+
+                        var item = JsonConvert.SerializeObject(dt);
+                        return JsonConvert.DeserializeObject<List<salesdata>>((String)item);
+                    }
+                }
+            }
+            catch
+            {
+                return null;
+            }
+            finally
+            {
+            }
+        }
+
+        public List<salesdataSman> GetSalesDataSman(SmansalesdataRequest objReq)
+        {
+            LeaveAppsResponse objResponse = new LeaveAppsResponse();
+            try
+            {
+                objResponse.Response_Code = "0";
+                objResponse.Response_Message = "Success";
+                using (SqlConnection oConn = new SqlConnection(Constr))
+                {
+                    oConn.Open();
+                    SqlTransaction trans = oConn.BeginTransaction();
+                    using (SqlCommand cmdData = new SqlCommand("[rtp_DrillDownReport]", oConn, trans))
+                    {
+                        cmdData.CommandType = CommandType.StoredProcedure;
+                        cmdData.Parameters.Clear();
+                        cmdData.Parameters.Add(new SqlParameter { ParameterName = "@userMail", Value = objReq.userID });
+                        cmdData.Parameters.Add(new SqlParameter { ParameterName = "@DateFrom", Value = objReq.dateFrom });
+                        cmdData.Parameters.Add(new SqlParameter { ParameterName = "@ToDate", Value = objReq.dateTO });
+                        cmdData.Parameters.Add(new SqlParameter { ParameterName = "@cat", Value = objReq.LocCd });
+
+                        SqlDataAdapter da = new SqlDataAdapter(cmdData);
+                        DataSet ds = new DataSet();
+                        da.Fill(ds);
+                        DataTable dt = ds.Tables[0];
+
+                        var item = JsonConvert.SerializeObject(dt);
+                        return JsonConvert.DeserializeObject<List<salesdataSman>>((String)item);
+                    }
+                }
+            }
+            catch
+            {
+                return null;
+            }
+            finally
+            {
+            }
+        }
+
+        public List<salesdataSman> GetSalesASM(SmansalesdataRequest objReq)
+        {
+            LeaveAppsResponse objResponse = new LeaveAppsResponse();
+            try
+            {
+                objResponse.Response_Code = "0";
+                objResponse.Response_Message = "Success";
+                using (SqlConnection oConn = new SqlConnection(Constr))
+                {
+                    oConn.Open();
+                    SqlTransaction trans = oConn.BeginTransaction();
+                    using (SqlCommand cmdData = new SqlCommand("[rtp_DrillDownReportASM]", oConn, trans))
+                    {
+                        cmdData.CommandType = CommandType.StoredProcedure;
+                        cmdData.Parameters.Clear();
+                        cmdData.Parameters.Add(new SqlParameter { ParameterName = "@userMail", Value = objReq.userID });
+                        cmdData.Parameters.Add(new SqlParameter { ParameterName = "@DateFrom", Value = objReq.dateFrom });
+                        cmdData.Parameters.Add(new SqlParameter { ParameterName = "@ToDate", Value = objReq.dateTO });
+                        cmdData.Parameters.Add(new SqlParameter { ParameterName = "@cat", Value = objReq.LocCd });
+
+                        SqlDataAdapter da = new SqlDataAdapter(cmdData);
+                        DataSet ds = new DataSet();
+                        da.Fill(ds);
+                        DataTable dt = ds.Tables[0];
+
+                        var item = JsonConvert.SerializeObject(dt);
+                        return JsonConvert.DeserializeObject<List<salesdataSman>>((String)item);
+                    }
+                }
+            }
+            catch
+            {
+                return null;
+            }
+            finally
+            {
+            }
+        }
+
+        public List<monthlySalesData> monthlySalesData(monthlySalesDataRequest objReq)
+        {
+            LeaveAppsResponse objResponse = new LeaveAppsResponse();
+            try
+            {
+                objResponse.Response_Code = "0";
+                objResponse.Response_Message = "Success";
+                using (SqlConnection oConn = new SqlConnection(Constr))
+                {
+                    oConn.Open();
+                    SqlTransaction trans = oConn.BeginTransaction();
+                    using (SqlCommand cmdData = new SqlCommand("[PrSalesReportMontly]", oConn, trans))
+                    {
+                        cmdData.CommandType = CommandType.StoredProcedure;
+                        cmdData.Parameters.Clear();
+                        cmdData.Parameters.Add(new SqlParameter { ParameterName = "@userMail", Value = objReq.userID });
+                        cmdData.Parameters.Add(new SqlParameter { ParameterName = "@DateFrom", Value = objReq.dateFrom });
+                        cmdData.Parameters.Add(new SqlParameter { ParameterName = "@ToDate", Value = objReq.dateTO });
+
+                        SqlDataAdapter da = new SqlDataAdapter(cmdData);
+                        DataSet ds = new DataSet();
+                        da.Fill(ds);
+                        DataTable dt = ds.Tables[0];
+
+                        var item = JsonConvert.SerializeObject(dt);
+                        return JsonConvert.DeserializeObject<List<monthlySalesData>>((String)item);
+                    }
+                }
+            }
+            catch
+            {
+                return null;
+            }
+            finally
+            {
+            }
+        }
+
+        public List<NoSalesLocation> getNosalesData(salesdataRequest objReq)
+        {
+            try
+                {
+                    using (SqlConnection oConn = new SqlConnection(Constr))
+                    {
+                        oConn.Open();
+                        SqlTransaction trans = oConn.BeginTransaction();
+                        using (SqlCommand cmdData = new SqlCommand("[rtp_NOsaleLocation]", oConn, trans))
+                        {
+                            cmdData.CommandType = CommandType.StoredProcedure;
+                            cmdData.Parameters.Clear();
+                            cmdData.Parameters.Add(new SqlParameter { ParameterName = "@userMail", Value = objReq.userID });
+                            cmdData.Parameters.Add(new SqlParameter { ParameterName = "@DateFrom", Value = objReq.dateFrom });
+                            cmdData.Parameters.Add(new SqlParameter { ParameterName = "@ToDate", Value = objReq.dateTO });
+                            SqlDataAdapter da = new SqlDataAdapter(cmdData);
+                        DataSet ds = new DataSet();
+                        da.Fill(ds);
+                        DataTable dt = ds.Tables[0];
+
+                        var item = JsonConvert.SerializeObject(dt);
+                        return JsonConvert.DeserializeObject<List<NoSalesLocation>>((String)item);
+                }
+                    }
+                }
+                catch
+                {
+                    return null;
+                }
+                finally
+                {
+                }
+        }
+
+        public List<NoSalesSman> getNosalesDataSman(salesdataRequest objReq)
+        {
+            try
+            {
+                using (SqlConnection oConn = new SqlConnection(Constr))
+                {
+                    oConn.Open();
+                    SqlTransaction trans = oConn.BeginTransaction();
+                    using (SqlCommand cmdData = new SqlCommand("[rtp_NOsaleSMAN]", oConn, trans))
+                    {
+                        cmdData.CommandType = CommandType.StoredProcedure;
+                        cmdData.Parameters.Clear();
+                        cmdData.Parameters.Add(new SqlParameter { ParameterName = "@userMail", Value = objReq.userID });
+                        cmdData.Parameters.Add(new SqlParameter { ParameterName = "@DateFrom", Value = objReq.dateFrom });
+                        cmdData.Parameters.Add(new SqlParameter { ParameterName = "@ToDate", Value = objReq.dateTO });
+                        SqlDataAdapter da = new SqlDataAdapter(cmdData);
+                        DataSet ds = new DataSet();
+                        da.Fill(ds);
+                        DataTable dt = ds.Tables[0];
+
+                        var item = JsonConvert.SerializeObject(dt);
+                        return JsonConvert.DeserializeObject<List<NoSalesSman>>((String)item);
+                    }
+                }
+            }
+            catch
+            {
+                return null;
+            }
+            finally
+            {
+            }
+        }        
+    }
+}
