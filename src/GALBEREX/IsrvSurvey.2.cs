@@ -10,7 +10,7 @@ namespace NorleLin.GALBEREX
     /// service address.
     /// </summary>
     [ServiceContract]
-    public interface IsrvSurvey
+    public partial interface IsrvSurvey
     {
 
         /// <summary>

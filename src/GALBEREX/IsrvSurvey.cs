@@ -5,29 +5,8 @@ using System.ServiceModel.Web;
 
 namespace NorleLin.GALBEREX
 {
-    public interface IsrvSurvey
+    public partial interface IsrvSurvey
     {
-        [OperationContract]
-        [WebGet(UriTemplate = "/GetAllActiveSurveys", ResponseFormat = WebMessageFormat.Json)]
-        SurveyResponce GetAllActiveSurveys();
-
-        [OperationContract]
-        [WebInvoke(UriTemplate = "/GetSurveyDetail", Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare)]
-        SurveyDetailResponce GetSurveyDetail(Surveys Survey);
-
-        [OperationContract]
-        [WebInvoke(UriTemplate = "/GetCustomer", Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare)]
-        CutomerResponce GetCustomer(Customer Cust);
-
-        [OperationContract]
-        [WebInvoke(UriTemplate = "/UpdateCustomer", Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare)]
-        CutomerResponce UpdateCustomer(CutomerRequest Customer);
-
-        [OperationContract]
-        [WebInvoke(UriTemplate = "/SaveSurvey", Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare)]
-        SaveSurveyResponce SaveSurvey(SurveyRequest data);
-
-
     }
     public class SurveyContract
     {

@@ -441,19 +441,4 @@ namespace NorleLin.GALBEREX
             return Response;
         }
     }
-    #region " Class "
-
-    public class CutomerResponce
-    {
-        public string Response_Code { get; set; }
-        public string Response_Message { get; set; }
-        public Customer Customer { get; set; }
-    }
-
-    public class CutomerRequest
-    {
-        public Customer Customer { get; set; }
-    }
-
-    #endregion
 }

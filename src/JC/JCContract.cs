@@ -12,12 +12,12 @@ namespace NorleLin.JC
     /// </summary>
     public class Redeem
     {
-        Customer __customer;
+        JCCustomer __customer;
         string __points_redeemed;
         string __transaction_number;
         string __validation_code;
 
-        public Customer customer
+        public JCCustomer customer
         {
             get
             {
@@ -66,6 +66,284 @@ namespace NorleLin.JC
         }
     }
 
+
+    /// <summary>
+    /// Order posted to /order. Each of its items is stored as one row under the order's id.
+    /// </summary>
+    public class order
+    {
+        string __order_id;
+        string __grand_total;
+        string __customer_firstname;
+        string __customer_lastname;
+        List<Item> __items;
+
+        public string order_id
+        {
+            get
+            {
+                return __order_id;
+            }
+            set
+            {
+                __order_id = value;
+            }
+        }
+
+        public string grand_total
+        {
+            get
+            {
+                return __grand_total;
+            }
+            set
+            {
+                __grand_total = value;
+            }
+        }
+
+        public string customer_firstname
+        {
+            get
+            {
+                return __customer_firstname;
+            }
+            set
+            {
+                __customer_firstname = value;
+            }
+        }
+
+        public string customer_lastname
+        {
+            get
+            {
+                return __customer_lastname;
+            }
+            set
+            {
+                __customer_lastname = value;
+            }
+        }
+
+        public List<Item> items
+        {
+            get
+            {
+                return __items;
+            }
+            set
+            {
+                __items = value;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Reply to /order and /reserve: "1" on success, "0" with the error text on failure.
+    /// </summary>
+    public class OrderResponse
+    {
+        string __orderId;
+        string __Response_Code;
+        string __Response_Message;
+
+        public string orderId
+        {
+            get
+            {
+                return __orderId;
+            }
+            set
+            {
+                __orderId = value;
+            }
+        }
+
+        public string Response_Code
+        {
+            get
+            {
+                return __Response_Code;
+            }
+            set
+            {
+                __Response_Code = value;
+            }
+        }
+
+        public string Response_Message
+        {
+            get
+            {
+                return __Response_Message;
+            }
+            set
+            {
+                __Response_Message = value;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Stock row and search filter: GetStyleData looks up DSG_STYLEID, reserve books LOT_DESC for
+    /// ToLocation.
+    /// </summary>
+    public class StockSearchModel
+    {
+        string __DSG_STYLEID;
+        string __LOT_DESC;
+        string __remarks;
+        string __ToLocation;
+
+        public string DSG_STYLEID
+        {
+            get
+            {
+                return __DSG_STYLEID;
+            }
+            set
+            {
+                __DSG_STYLEID = value;
+            }
+        }
+
+        public string LOT_DESC
+        {
+            get
+            {
+                return __LOT_DESC;
+            }
+            set
+            {
+                __LOT_DESC = value;
+            }
+        }
+
+        public string remarks
+        {
+            get
+            {
+                return __remarks;
+            }
+            set
+            {
+                __remarks = value;
+            }
+        }
+
+        public string ToLocation
+        {
+            get
+            {
+                return __ToLocation;
+            }
+            set
+            {
+                __ToLocation = value;
+            }
+        }
+    }
+
+    /// <summary>
+    /// One style id suggested by /GetStyle.
+    /// </summary>
+    public class styleData
+    {
+        string __label;
+
+        public string label
+        {
+            get
+            {
+                return __label;
+            }
+            set
+            {
+                __label = value;
+            }
+        }
+    }
+
+    /// <summary>
+    /// One pending advance of a user.
+    /// </summary>
+    public class advanceData
+    {
+    }
+
+    /// <summary>
+    /// Reply to /addCustomer.
+    /// </summary>
+    public class Response
+    {
+        string __Response_Code;
+        string __Response_Message;
+
+        public string Response_Code
+        {
+            get
+            {
+                return __Response_Code;
+            }
+            set
+            {
+                __Response_Code = value;
+            }
+        }
+
+        public string Response_Message
+        {
+            get
+            {
+                return __Response_Message;
+            }
+            set
+            {
+                __Response_Message = value;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Wraps the customer so the JSON nests as {"root":{"customer":{...}}} through RootObject.
+    /// </summary>
+    public class custRoot
+    {
+        JCCustomer __customer;
+
+        public JCCustomer customer
+        {
+            get
+            {
+                return __customer;
+            }
+            set
+            {
+                __customer = value;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Outermost /addCustomer request shape.
+    /// </summary>
+    public class RootObject
+    {
+        custRoot __root;
+
+        public custRoot root
+        {
+            get
+            {
+                return __root;
+            }
+            set
+            {
+                __root = value;
+            }
+        }
+    }
 
     /// <summary>
     /// Wraps the list so the JSON nests as {"root":{"redeem":[...]}} through redeemRequest. A null

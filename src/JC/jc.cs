@@ -10,6 +10,7 @@ using System.IO;
 using System.DirectoryServices;
 using System.Security.Cryptography;
 using Newtonsoft.Json;
+using NorleLin.IXRELIN;
 
 
 
