@@ -1,0 +1,168 @@
+-- Catalog RT601 (Shared/srLayout and JC/jc): users, leave applications and the sales reports
+-- of the layout app; the JC tables and procedures follow below.
+-- A procedure parameter p_X is the @X that the code sends.
+CREATE DATABASE IF NOT EXISTS RT601;
+USE RT601;
+
+CREATE TABLE APP_USERS (
+  USER_EMAIL VARCHAR(100) PRIMARY KEY,
+  USER_CAT   VARCHAR(20)
+);
+
+CREATE TABLE LEAVE_APPLICATION (
+  LEAVE_ID  INT AUTO_INCREMENT PRIMARY KEY,
+  EMP_CD    VARCHAR(20),
+  LEAVE_TY  VARCHAR(20),
+  FROM_DATE VARCHAR(20),
+  TO_DATE   VARCHAR(20),
+  NO_DAYS   INT,
+  REMARKS   VARCHAR(500)
+);
+
+-- The rows of each sales report, by the user they are for and the day they cover.
+CREATE TABLE RPT_SALES_DASH (
+  USER_MAIL VARCHAR(100),
+  RPT_DATE  DATE,
+  Store     VARCHAR(100),
+  tarGet   DECIMAL(14,2),
+  Actual   DECIMAL(14,2),
+  PCT      DECIMAL(7,2),
+  FTD      DECIMAL(14,2),
+  FTDGROSS DECIMAL(14,2),
+  FTDNET   DECIMAL(14,2)
+);
+
+CREATE TABLE RPT_SALES_STORE (
+  USER_MAIL VARCHAR(100),
+  RPT_DATE  DATE,
+  LOC_CD    VARCHAR(20),
+  Store     VARCHAR(100),
+  tarGet   DECIMAL(14,2),
+  Actual   DECIMAL(14,2),
+  PCT      DECIMAL(7,2),
+  FTD      DECIMAL(14,2),
+  FTDGROSS DECIMAL(14,2),
+  FTDNET   DECIMAL(14,2)
+);
+
+CREATE TABLE RPT_SALES_SMAN (
+  USER_MAIL VARCHAR(100),
+  RPT_DATE  DATE,
+  LOC_CD    VARCHAR(20),
+  SalesMan  VARCHAR(100),
+  tarGet   DECIMAL(14,2),
+  Actual   DECIMAL(14,2),
+  PCT      DECIMAL(7,2),
+  FTD      DECIMAL(14,2),
+  FTDGROSS DECIMAL(14,2),
+  FTDNET   DECIMAL(14,2)
+);
+
+CREATE TABLE RPT_SALES_ASM (
+  USER_MAIL VARCHAR(100),
+  RPT_DATE  DATE,
+  LOC_CD    VARCHAR(20),
+  SalesMan  VARCHAR(100),
+  tarGet   DECIMAL(14,2),
+  Actual   DECIMAL(14,2),
+  PCT      DECIMAL(7,2),
+  FTD      DECIMAL(14,2),
+  FTDGROSS DECIMAL(14,2),
+  FTDNET   DECIMAL(14,2)
+);
+
+CREATE TABLE RPT_SALES_MONTHLY (
+  USER_MAIL VARCHAR(100),
+  RPT_DATE  DATE,
+  Month     VARCHAR(20),
+  Sales     DECIMAL(14,2),
+  GP        DECIMAL(14,2),
+  FTD       DECIMAL(14,2),
+  FTDGP     DECIMAL(14,2)
+);
+
+CREATE TABLE RPT_NOSALE_LOCATION (
+  USER_MAIL VARCHAR(100),
+  RPT_DATE  DATE,
+  LocCd     VARCHAR(20),
+  LOcDesc   VARCHAR(100),
+  DAY1     DECIMAL(14,2),
+  DAY2     DECIMAL(14,2),
+  DAY3     DECIMAL(14,2),
+  DAY4     DECIMAL(14,2),
+  DAY5     DECIMAL(14,2),
+  DAY6     DECIMAL(14,2),
+  DAY7     DECIMAL(14,2),
+  Total     DECIMAL(14,2)
+);
+
+CREATE TABLE RPT_NOSALE_SMAN (
+  USER_MAIL VARCHAR(100),
+  RPT_DATE  DATE,
+  SmanCD    VARCHAR(20),
+  Sman      VARCHAR(100),
+  DAY1     DECIMAL(14,2),
+  DAY2     DECIMAL(14,2),
+  DAY3     DECIMAL(14,2),
+  DAY4     DECIMAL(14,2),
+  DAY5     DECIMAL(14,2),
+  DAY6     DECIMAL(14,2),
+  DAY7     DECIMAL(14,2),
+  Total     DECIMAL(14,2)
+);
+
+DELIMITER //
+CREATE PROCEDURE rtsp_GetUserInfo(p_emailID VARCHAR(100))
+BEGIN
+  SELECT USER_CAT FROM APP_USERS WHERE USER_EMAIL = p_emailID;
+END //
+
+-- @flag 1: every leave application as one JSON array; @flag 2: stores the one in @Json.
+CREATE PROCEDURE rtsp_LeaveApplication(p_flag INT, p_Json LONGTEXT)
+BEGIN
+  IF p_flag = 1 THEN
+    SELECT IFNULL(JSON_ARRAYAGG(JSON_OBJECT('id', CAST(LEAVE_ID AS CHAR), 'emp_cd', EMP_CD, 'Type', LEAVE_TY,
+             'FromDate', FROM_DATE, 'ToDate', TO_DATE, 'Nodays', NO_DAYS, 'Remarks', REMARKS) ORDER BY LEAVE_ID), '[]')
+    FROM LEAVE_APPLICATION;
+  ELSEIF p_flag = 2 THEN
+    INSERT INTO LEAVE_APPLICATION (EMP_CD, LEAVE_TY, FROM_DATE, TO_DATE, NO_DAYS, REMARKS)
+    VALUES (JSON_VALUE(p_Json, '$.emp_cd'), JSON_VALUE(p_Json, '$.Type'), JSON_VALUE(p_Json, '$.FromDate'),
+            JSON_VALUE(p_Json, '$.ToDate'), JSON_VALUE(p_Json, '$.Nodays'), JSON_VALUE(p_Json, '$.Remarks'));
+  END IF;
+END //
+
+CREATE PROCEDURE PrSalesReportDASH(p_userMail VARCHAR(100), p_DateFrom DATE, p_ToDate DATE)
+BEGIN
+  SELECT Store, tarGet, Actual, PCT, FTD, FTDGROSS, FTDNET FROM RPT_SALES_DASH WHERE USER_MAIL = p_userMail AND RPT_DATE BETWEEN p_DateFrom AND p_ToDate;
+END //
+
+CREATE PROCEDURE PrSalesReportMontly(p_userMail VARCHAR(100), p_DateFrom DATE, p_ToDate DATE)
+BEGIN
+  SELECT Month, Sales, GP, FTD, FTDGP FROM RPT_SALES_MONTHLY WHERE USER_MAIL = p_userMail AND RPT_DATE BETWEEN p_DateFrom AND p_ToDate;
+END //
+
+CREATE PROCEDURE rtp_DrillDownReport(p_userMail VARCHAR(100), p_DateFrom DATE, p_ToDate DATE, p_cat VARCHAR(20))
+BEGIN
+  SELECT SalesMan, tarGet, Actual, PCT, FTD, FTDGROSS, FTDNET FROM RPT_SALES_SMAN WHERE USER_MAIL = p_userMail AND RPT_DATE BETWEEN p_DateFrom AND p_ToDate AND LOC_CD = p_cat;
+END //
+
+CREATE PROCEDURE rtp_DrillDownReportASM(p_userMail VARCHAR(100), p_DateFrom DATE, p_ToDate DATE, p_cat VARCHAR(20))
+BEGIN
+  SELECT SalesMan, tarGet, Actual, PCT, FTD, FTDGROSS, FTDNET FROM RPT_SALES_ASM WHERE USER_MAIL = p_userMail AND RPT_DATE BETWEEN p_DateFrom AND p_ToDate AND LOC_CD = p_cat;
+END //
+
+CREATE PROCEDURE rtp_DrillDownReportStore(p_userMail VARCHAR(100), p_DateFrom DATE, p_ToDate DATE, p_cat VARCHAR(20))
+BEGIN
+  SELECT Store, tarGet, Actual, PCT, FTD, FTDGROSS, FTDNET FROM RPT_SALES_STORE WHERE USER_MAIL = p_userMail AND RPT_DATE BETWEEN p_DateFrom AND p_ToDate AND LOC_CD = p_cat;
+END //
+
+CREATE PROCEDURE rtp_NOsaleLocation(p_userMail VARCHAR(100), p_DateFrom DATE, p_ToDate DATE)
+BEGIN
+  SELECT LocCd, LOcDesc, DAY1, DAY2, DAY3, DAY4, DAY5, DAY6, DAY7, Total FROM RPT_NOSALE_LOCATION WHERE USER_MAIL = p_userMail AND RPT_DATE BETWEEN p_DateFrom AND p_ToDate;
+END //
+
+CREATE PROCEDURE rtp_NOsaleSMAN(p_userMail VARCHAR(100), p_DateFrom DATE, p_ToDate DATE)
+BEGIN
+  SELECT SmanCD, Sman, DAY1, DAY2, DAY3, DAY4, DAY5, DAY6, DAY7, Total FROM RPT_NOSALE_SMAN WHERE USER_MAIL = p_userMail AND RPT_DATE BETWEEN p_DateFrom AND p_ToDate;
+END //
+DELIMITER ;
