@@ -266,10 +266,75 @@ namespace NorleLin.JC
     }
 
     /// <summary>
-    /// One pending advance of a user.
+    /// One pending advance of a user, as rpt_pendingAdvances answers it.
     /// </summary>
     public class advanceData
     {
+        string __DocNo;
+        string __DocDate;
+        string __CustomerName;
+        string __Mobile;
+        string __Amount;
+
+        public string DocNo
+        {
+            get
+            {
+                return __DocNo;
+            }
+            set
+            {
+                __DocNo = value;
+            }
+        }
+
+        public string DocDate
+        {
+            get
+            {
+                return __DocDate;
+            }
+            set
+            {
+                __DocDate = value;
+            }
+        }
+
+        public string CustomerName
+        {
+            get
+            {
+                return __CustomerName;
+            }
+            set
+            {
+                __CustomerName = value;
+            }
+        }
+
+        public string Mobile
+        {
+            get
+            {
+                return __Mobile;
+            }
+            set
+            {
+                __Mobile = value;
+            }
+        }
+
+        public string Amount
+        {
+            get
+            {
+                return __Amount;
+            }
+            set
+            {
+                __Amount = value;
+            }
+        }
     }
 
     /// <summary>
@@ -904,8 +969,8 @@ namespace NorleLin.JC
     }
 
     /// <summary>
-    /// Opt-in through [DataContract]: only item_id, order_id, sku, qty_invoiced and row_total are
-    /// written or read by either serializer. Every other property stays null after deserialization,
+    /// Opt-in through [DataContract]: only item_id, order_id, sku, qty_invoiced, price, base_price
+    /// and row_total are written or read by either serializer. Every other property stays null after deserialization,
     /// and adding [DataMember] to one changes the wire format.
     /// </summary>
     [DataContract]
@@ -965,7 +1030,7 @@ namespace NorleLin.JC
 
 
         /// <summary>
-        /// One of the five serialized members; the key name is the property name.
+        /// One of the serialized members; the key name is the property name.
         /// </summary>
         [DataMember]
         public string item_id
@@ -1217,6 +1282,7 @@ namespace NorleLin.JC
             }
         }
 
+        [DataMember]
         public string price
         {
             get
@@ -1229,6 +1295,7 @@ namespace NorleLin.JC
             }
         }
 
+        [DataMember]
         public string base_price
         {
             get
@@ -1410,8 +1477,8 @@ namespace NorleLin.JC
         }
 
         /// <summary>
-        /// Serialized. price, tax and discount amounts are not, so a reader of the JSON cannot
-        /// recompute this total from the item alone.
+        /// Serialized. tax and discount amounts are not, so a reader of the JSON cannot recompute
+        /// this total from the item alone.
         /// </summary>
         [DataMember]
         public string row_total

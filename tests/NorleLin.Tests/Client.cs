@@ -14,11 +14,12 @@ static class Service
 
     public static JsonNode Get(string path) => Send(new HttpRequestMessage(HttpMethod.Get, Url + path));
 
+    /// <summary>POSTs body as JSON; the routes that take all from the path get "{}" (Mono's WCF host dies on an empty body).</summary>
     public static JsonNode Post(string path, object body = null)
     {
         var request = new HttpRequestMessage(HttpMethod.Post, Url + path)
         {
-            Content = new StringContent(body == null ? "" : JsonSerializer.Serialize(body), Encoding.UTF8, "application/json"),
+            Content = new StringContent(JsonSerializer.Serialize(body ?? new { }), Encoding.UTF8, "application/json"),
         };
         return Send(request);
     }
