@@ -55,7 +55,7 @@ start_services() {
   sed -e "s|@RUN@|$RUN|g" -e "s|@ROOT@|$ROOT|g" -e "s|@PORT@|$PORT|g" nginx.conf >"$RUN/nginx.conf"
   nginx -c "$RUN/nginx.conf" &
   started $!
-  wait_for curl -sf "http://127.0.0.1:$PORT/Service1.svc"
+  wait_for curl -sf -X OPTIONS "http://127.0.0.1:$PORT/Service1.svc"
 }
 
 stop_services() {

@@ -111,7 +111,7 @@ public class JcTests
     {
         string user = Service.Unique("u") + "@company.example";
         Db.Exec("RT601", "INSERT INTO USER_LOCATIONS VALUES (@0, 'DXB1', 'Dubai Mall', '25.19', '55.27'), (@0, 'AUH2', 'Yas Mall', '24.48', '54.60'), " +
-            "('someone@company.example', 'SHJ3', 'Sahara Centre', '25.29', '55.37')", user);
+            "(@1, 'SHJ3', 'Sahara Centre', '25.29', '55.37')", user, "other" + user);
         var locations = Service.Post(Svc + "/GetLocation/" + user).AsArray();
         Assert.Equal(new[] { "AUH2", "DXB1" }, locations.Select(l => (string)l["LocCode"]));
         Assert.Equal("Yas Mall", (string)locations[0]["LocationName"]);
