@@ -24,6 +24,7 @@ install() {
 build() {
   dotnet build -nologo -v q src/NorleLin.csproj
   dotnet build -nologo -v q stubs/SqlServerStandIn/SqlServerStandIn.csproj
+  dotnet build -nologo -v q stubs/DirectoryStandIn/DirectoryStandIn.csproj
 }
 
 started() { echo "$1" >> "$RUN/pids"; }
@@ -47,6 +48,10 @@ start_services() {
   dotnet stubs/SqlServerStandIn/bin/Debug/net10.0/SqlServerStandIn.dll "$RUN/mysqld.sock" >"$RUN/sqlserver.log" 2>&1 &
   started $!
   wait_for bash -c "exec 3<>/dev/tcp/127.0.0.1/1433"
+  # Active Directory stand-in on 127.0.0.1:389, with the users of stubs/DirectoryStandIn/users.txt
+  dotnet stubs/DirectoryStandIn/bin/Debug/net10.0/DirectoryStandIn.dll stubs/DirectoryStandIn/users.txt >"$RUN/directory.log" 2>&1 &
+  started $!
+  wait_for bash -c "exec 3<>/dev/tcp/127.0.0.1/389"
   # the web host: mono's FastCGI server for src/, behind nginx
   fastcgi-mono-server4 /applications=/:"$ROOT/src" /socket=unix /filename="$RUN/fastcgi.sock" >"$RUN/fastcgi.log" 2>&1 &
   started $!
