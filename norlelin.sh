@@ -56,7 +56,6 @@ start_services() {
   fastcgi-mono-server4 /applications=/:"$ROOT/src" /socket=unix /filename="$RUN/fastcgi.sock" >"$RUN/fastcgi.log" 2>&1 &
   started $!
   wait_for test -S "$RUN/fastcgi.sock"
-  chmod 666 "$RUN/fastcgi.sock" # nginx's workers run as nobody
   sed -e "s|@RUN@|$RUN|g" -e "s|@ROOT@|$ROOT|g" -e "s|@PORT@|$PORT|g" nginx.conf >"$RUN/nginx.conf"
   nginx -c "$RUN/nginx.conf" &
   started $!

@@ -14,13 +14,11 @@ static class Service
 
     public static JsonNode Get(string path) => Send(new HttpRequestMessage(HttpMethod.Get, Url + path));
 
-    /// <summary>POSTs body as JSON; the routes that take all from the path get "{}" (Mono's WCF host dies on an empty body).</summary>
+    /// <summary>POSTs body as JSON; with no body (the routes that take all from the path) it sends none.</summary>
     public static JsonNode Post(string path, object body = null)
     {
-        var request = new HttpRequestMessage(HttpMethod.Post, Url + path)
-        {
-            Content = new StringContent(JsonSerializer.Serialize(body ?? new { }), Encoding.UTF8, "application/json"),
-        };
+        var request = new HttpRequestMessage(HttpMethod.Post, Url + path);
+        if (body != null) request.Content = new StringContent(JsonSerializer.Serialize(body), Encoding.UTF8, "application/json");
         return Send(request);
     }
 
