@@ -142,11 +142,9 @@ namespace NorleLin.JC
     /// <summary>
     /// Reply to /order and /reserve: "1" on success, "0" with the error text on failure.
     /// </summary>
-    public class OrderResponse
+    public class OrderResponse : Response
     {
         string __orderId;
-        string __Response_Code;
-        string __Response_Message;
 
         public string orderId
         {
@@ -157,30 +155,6 @@ namespace NorleLin.JC
             set
             {
                 __orderId = value;
-            }
-        }
-
-        public string Response_Code
-        {
-            get
-            {
-                return __Response_Code;
-            }
-            set
-            {
-                __Response_Code = value;
-            }
-        }
-
-        public string Response_Message
-        {
-            get
-            {
-                return __Response_Message;
-            }
-            set
-            {
-                __Response_Message = value;
             }
         }
     }
