@@ -9,7 +9,7 @@ namespace NorleLin.GALBEREX
 {
     public class srvSurvey : IsrvSurvey
     {
-        string Constr = "Data source=db-server.example;initial catalog=RTBAWADI;user id=sa;password=<password>";
+        string Constr = System.Configuration.ConfigurationManager.ConnectionStrings["GALBEREX"].ConnectionString;
 
 
         public void DoWork()
@@ -132,6 +132,8 @@ namespace NorleLin.GALBEREX
                 }
                 catch (Exception e)
                 {
+                    Response.Response_Code = "-1";
+                    Response.Response_Message = "Error in retreving mess:" + e.Message.ToString();
                     Tran.Rollback();
                     Con.Close();
                 }
@@ -214,6 +216,8 @@ namespace NorleLin.GALBEREX
                 }
                 catch (Exception e)
                 {
+                    Responce.Response_Code = "-1";
+                    Responce.Response_Message = "Error in retreving mess:" + e.Message.ToString();
                     Con.Close();
                 }
                 

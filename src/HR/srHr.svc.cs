@@ -14,7 +14,7 @@ namespace NorleLin.HR
         public void DoWork()
         {
         }
-        string Constr = "Data source=db.example;initial catalog=RTHR;user id=sa;password=<DB_PASSWORD>";
+        string Constr = System.Configuration.ConfigurationManager.ConnectionStrings["HR"].ConnectionString;
 
 
         public GetemployeeResponse getEmpDet(string code)

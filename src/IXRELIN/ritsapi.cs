@@ -17,7 +17,7 @@ namespace NorleLin.IXRELIN
         {
 
         }
-        string Constr = "Data source=dbserver.example;initial catalog=Test;user id=sa;password=<password>";
+        string Constr = System.Configuration.ConfigurationManager.ConnectionStrings["IXRELIN"].ConnectionString;
 
 
         /// <summary>

@@ -18,7 +18,7 @@ namespace NorleLin.JC
 {
     public class jc : Ijc
     {
-        string Constr = "Data source=.;initial catalog=RT601;user id=sa;password=<db-password>";
+        string Constr = System.Configuration.ConfigurationManager.ConnectionStrings["JC"].ConnectionString;
         helper ObjHelp = new helper();      
 
         public void DoWork()
@@ -360,8 +360,8 @@ namespace NorleLin.JC
 
             catch (Exception ex)
             {
-                response.Response_Code = "1";
-                response.Response_Message = ex.ToString();
+                response.Response_Code = "0";
+                response.Response_Message = "Failed  : " + ex.Message.ToString();
                 ex.ToString();
                 return response;
             }

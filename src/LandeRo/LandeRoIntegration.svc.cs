@@ -13,7 +13,7 @@ namespace NorleLin.LandeRo
         public void DoWork()
         {
         }
-        string Constr = "Data source=db.example;initial catalog=RT401;user id=sa;password=<DB_PASSWORD>";
+        string Constr = System.Configuration.ConfigurationManager.ConnectionStrings["LandeRo"].ConnectionString;
         #region APIMapping
 
         public productResponse SaveOrder(order objorder)
@@ -21,6 +21,8 @@ namespace NorleLin.LandeRo
             productResponse responses = new productResponse();
             try
             {
+                responses.Response_Code = "0";
+                responses.Response_Message = "Nothing saved";
                
 
                 using (SqlConnection con = new SqlConnection(Constr))

@@ -8,7 +8,7 @@ namespace NorleLin.OBLAVEL
 {
     /// <summary>
     /// Response envelope for sales register lookups. It has the same three members as
-    /// StyleDataResponse, and its list is also typed as List&lt;StyleData&gt;.
+    /// StyleDataResponse; its list carries the sales register lines.
     /// </summary>
     public class SalesRegDataResponse
     {
@@ -32,11 +32,11 @@ namespace NorleLin.OBLAVEL
             set { _Response_Message = value; }
         }
 
-        private List<StyleData> _styleDatas;
+        private List<SalesRegData> _styleDatas;
 
         [DataMember]
 
-        public List<StyleData> styleDatas
+        public List<SalesRegData> styleDatas
 
         {
             get { return _styleDatas; }

@@ -11,7 +11,7 @@ namespace NorleLin.OBLAVEL
 {
     public class srOblavel : IsrOblavel
     {
-        string Constr = "Data source=dbserver.example;initial catalog=RT105;user id=sa;password=<password>";
+        string Constr = System.Configuration.ConfigurationManager.ConnectionStrings["OBLAVEL"].ConnectionString;
         public void DoWork()
         {
         }
@@ -77,7 +77,7 @@ namespace NorleLin.OBLAVEL
                 objStatus.design_Number = "";
                 objStatus.Response_Code = "0";
                 objStatus.Response_Message = "Failed";
-                objStatus.Status = ex.ToString();
+                objStatus.Status = ex.Message;
 
             }
             return objStatus;
@@ -97,12 +97,12 @@ namespace NorleLin.OBLAVEL
                     cmd = new SqlCommand("SELECT LOT_STYLE  FROM INLOT WHERE LOT_CD=@code", Con);
                     cmd.Parameters.AddWithValue("@code", ObjReq.code ?? "");
                     string Design = cmd.ExecuteScalar().ToString();
-                    if (result=="" || result==null)
+                    if (result==null || result.ToString()=="")
                     {
                          cmd = new SqlCommand("SELECT ISNULL(Email,'') As Email FROm CRM_PRODUCT_INFO WHERE Lot_ID=@code", Con);
                         cmd.Parameters.AddWithValue("@code", ObjReq.code ?? "");
                         object Email=cmd.ExecuteScalar();
-                        if (Email == "" || Email == null)
+                        if (Email == null || Email.ToString() == "")
                         {
                             objStatus.design_Number = Design;
                             objStatus.Response_Code = "0";
@@ -165,7 +165,7 @@ namespace NorleLin.OBLAVEL
                 objStatus.design_Number = "";
                 objStatus.Response_Code = "0";
                 objStatus.Response_Message = "Failed";
-                objStatus.Status = ex.ToString();
+                objStatus.Status = ex.Message;
 
             }
             return objStatus;
@@ -629,6 +629,7 @@ namespace NorleLin.OBLAVEL
                 objProduct1.Response_Code = "-1";
                 objProduct1.Response_Message = "Error in data";
                 objProduct1.styleDatas = null;
+                throw;
 
             }
             return null;

@@ -119,7 +119,7 @@ public class JcTests
     }
 
     [Fact]
-    public void AddCustomer_answers_the_result_of_rtsp_CreateCust()
+    public void AddCustomer_answers_the_result_of_rtsp_CreateCust_and_code_0_when_it_fails()
     {
         string mobile = Service.Unique("05");
         var body = new { root = new { customer = new { mobile, firstname = "Latifa", email = "latifa@mail.example" } } };
@@ -128,6 +128,11 @@ public class JcTests
         Assert.Equal($"Success :Customer {mobile} created", (string)answer["Response_Message"]);
         Assert.Equal("Latifa", Db.Rows("RT601", "SELECT SH_NAME FROM LOY_CUSTOMER WHERE SH_PHONE = @0", mobile).Single()["SH_NAME"]);
         Assert.Equal($"Success :Customer {mobile} already exists", (string)Service.Post(Svc + "/addCustomer", body)["Response_Message"]);
+
+        var failed = Service.Post(Svc + "/addCustomer", new { root = new { customer = new { firstname = "No mobile", email = "none@mail.example" } } });
+        Assert.Equal("0", (string)failed["Response_Code"]);
+        Assert.StartsWith("Failed", (string)failed["Response_Message"]);
+        Assert.DoesNotContain("addCustomer", (string)failed["Response_Message"]);
     }
 
     [Fact]

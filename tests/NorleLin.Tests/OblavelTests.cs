@@ -38,7 +38,7 @@ public class OblavelTests
     }
 
     [Fact]
-    public void Register_of_a_piece_not_sold_or_of_another_certificate_fails_with_its_status()
+    public void Register_of_a_piece_not_sold_of_another_certificate_or_unknown_fails_without_a_stack_trace()
     {
         var (_, inStock, _) = AddLot("in stock");
         var answer = Service.Post(Svc + "/Register", Registration(inStock, "CERT-" + inStock));
@@ -49,6 +49,10 @@ public class OblavelTests
         var (_, sold, _) = AddLot("sold");
         Assert.Equal("wrong certificate", (string)Service.Post(Svc + "/Register", Registration(sold, "CERT-OTHER"))["Status"]);
         Assert.Empty(Db.Rows("RT105", "SELECT * FROM CRM_PRODUCT_INFO WHERE Unique_ID IN (@0, @1)", inStock, sold));
+
+        var unknown = Service.Post(Svc + "/Register", Registration(Service.Unique("UID"), "CERT-NONE"));
+        Assert.Equal("0", (string)unknown["Response_Code"]);
+        Assert.DoesNotContain("GetProductStatus", (string)unknown["Status"]);
     }
 
     [Fact]

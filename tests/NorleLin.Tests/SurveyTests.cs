@@ -39,7 +39,7 @@ public class SurveyTests
     }
 
     [Fact]
-    public void GetSurveyDetail_answers_the_questions_of_that_survey()
+    public void GetSurveyDetail_answers_the_questions_of_that_survey_and_an_error_code_when_the_lookup_fails()
     {
         string id = AddSurvey("Store visit", "-1 DAY", "1 DAY");
         Db.Exec("RTBAWADI", "INSERT INTO SRVMD (SRVMD_ID, SRVMD_LNO, SRVMD_QN, SRVMD_QN_AR, SRVMD_TYPE, SRVMD_ANS1, SRVMD_ANS2) VALUES " +
@@ -53,10 +53,13 @@ public class SurveyTests
         Assert.Equal("Would you come again?", (string)lines[1]["Question"]);
         Assert.Equal("Yes", (string)lines[1]["Answer1"]);
         Assert.Equal("No", (string)lines[1]["Answer2"]);
+
+        var failed = Service.Post(Svc + "/GetSurveyDetail", new { Survey_ID = id + new string('9', 30) });
+        Assert.Equal("-1", (string)failed["Response_Code"]);
     }
 
     [Fact]
-    public void GetCustomer_answers_a_known_customer_and_a_blank_one_for_an_unknown_mobile()
+    public void GetCustomer_answers_a_known_customer_a_blank_one_for_an_unknown_mobile_and_an_error_code_when_the_lookup_fails()
     {
         string mobile = Service.Unique("05");
         Db.Exec("RTBAWADI", "INSERT INTO SRV_CUSTOMER (Mobile_No, Cust_Name, Cust_City, Cust_Email) VALUES (@0, 'Huda', 'Dubai', 'huda@mail.example')", mobile);
@@ -70,6 +73,9 @@ public class SurveyTests
         Assert.Equal("0", (string)unknown["Response_Code"]);
         Assert.Equal(unknownMobile, (string)unknown["Customer"]["MobileNo"]);
         Assert.Equal("", (string)unknown["Customer"]["Name"]);
+
+        var failed = Service.Post(Svc + "/GetCustomer", new { MobileNo = unknownMobile + new string('9', 30) });
+        Assert.Equal("-1", (string)failed["Response_Code"]);
     }
 
     [Fact]
