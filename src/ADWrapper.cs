@@ -10,7 +10,7 @@ namespace NorleLin
     {
         // required to use ActiveDirectory Access
         public static string ADAdminUser = "Administrator";
-        public static string ADAdminPassword = "<ad-admin-password>";
+        public static string ADAdminPassword = System.Configuration.ConfigurationManager.AppSettings["ADAdminPassword"];
         public static string ADFullPath = "LDAP://corp.example";
         public static string ADServer;
 
@@ -46,7 +46,7 @@ namespace NorleLin
             DirectoryEntry de = new DirectoryEntry();
             de.Path = "LDAP://corp.example";
             de.Username = "Administrator";
-            de.Password = "<ad-admin-password>";
+            de.Password = ADAdminPassword;
             return de;
         }
 
@@ -78,38 +78,41 @@ namespace NorleLin
 
         public static DirectoryEntry GetUser(string UserName)
         {
-            DirectoryEntry deRoot = GetDirectoryObject("/" + GetLDAPDomain());
-            DirectorySearcher deSearch = new DirectorySearcher(deRoot);
-            deSearch.SearchRoot = deRoot;
-            deSearch.Filter = "(&(objectCategory=user)(cn=" + EscapeLdapFilterValue(UserName) + "))";
-            SearchResult results = deSearch.FindOne();
-            if (results != null)
+            using (DirectoryEntry deRoot = GetDirectoryObject("/" + GetLDAPDomain()))
+            using (DirectorySearcher deSearch = new DirectorySearcher(deRoot))
             {
-                return results.GetDirectoryEntry();
-            }
-            else
-            {
-                return null;
+                deSearch.SearchRoot = deRoot;
+                deSearch.Filter = "(&(objectCategory=user)(cn=" + EscapeLdapFilterValue(UserName) + "))";
+                SearchResult results = deSearch.FindOne();
+                if (results != null)
+                {
+                    return results.GetDirectoryEntry();
+                }
+                else
+                {
+                    return null;
+                }
             }
         }
 
         public static DirectoryEntry GetUser(string UserName, string Password)
         {
-            DirectoryEntry deRoot = GetDirectoryObject(UserName, Password);
-            DirectorySearcher deSearch = new DirectorySearcher();
-            deSearch.SearchRoot = deRoot;
-            deSearch.SearchScope = SearchScope.Subtree;
+            using (DirectoryEntry deRoot = GetDirectoryObject(UserName, Password))
+            using (DirectorySearcher deSearch = new DirectorySearcher())
+            {
+                deSearch.SearchRoot = deRoot;
+                deSearch.SearchScope = SearchScope.Subtree;
 
-            SearchResult results = deSearch.FindOne();
-            if (results != null)
-            {
-                // rebind to avoid token bloat
-                deRoot = new DirectoryEntry(results.Path, ADAdminUser, ADAdminPassword, AuthenticationTypes.Secure);
-                return deRoot;
-            }
-            else
-            {
-                return null;
+                SearchResult results = deSearch.FindOne();
+                if (results != null)
+                {
+                    // rebind to avoid token bloat
+                    return new DirectoryEntry(results.Path, ADAdminUser, ADAdminPassword, AuthenticationTypes.Secure);
+                }
+                else
+                {
+                    return null;
+                }
             }
         }
 

@@ -25,10 +25,12 @@ namespace NorleLin
             wbRequest.Headers["Authorization"] = "Basic " + Convert.ToBase64String(Encoding.Default.GetBytes(userName + ":" + Password));
             // The 'as' cast yields null for non-HTTP schemes, and the next line then throws
             // NullReferenceException.
-            var response = wbRequest.GetResponse() as HttpWebResponse;
-            var sr = new StreamReader(response.GetResponseStream());
-            string sJSON = sr.ReadToEnd();
-            return sJSON;
+            using (var response = wbRequest.GetResponse() as HttpWebResponse)
+            using (var sr = new StreamReader(response.GetResponseStream()))
+            {
+                string sJSON = sr.ReadToEnd();
+                return sJSON;
+            }
         }
 
         /// <summary>
@@ -49,13 +51,17 @@ namespace NorleLin
             // ContentLength must be the byte count and must be set before GetRequestStream. For
             // example, "é" is one char but two UTF-8 bytes.
             wbRequest.ContentLength = byteArray.Length;
-            Stream dataStream = wbRequest.GetRequestStream();
-            dataStream.Write(byteArray, 0, byteArray.Length);
-            dataStream.Close();
-            WebResponse response = wbRequest.GetResponse();
-            var sr = new StreamReader(response.GetResponseStream());
-            string sJSON = sr.ReadToEnd();
-            return sJSON;
+            using (Stream dataStream = wbRequest.GetRequestStream())
+            {
+                dataStream.Write(byteArray, 0, byteArray.Length);
+                dataStream.Close();
+            }
+            using (WebResponse response = wbRequest.GetResponse())
+            using (var sr = new StreamReader(response.GetResponseStream()))
+            {
+                string sJSON = sr.ReadToEnd();
+                return sJSON;
+            }
         }
     }
 }

@@ -10,7 +10,7 @@ namespace NorleLin.GB
         /// </summary>
         public void DoWork()
         {
-            ADWrapper.IsUserValid("erpuser@company.example", "<password>");
+            ADWrapper.IsUserValid("erpuser@company.example", System.Configuration.ConfigurationManager.AppSettings["DirectoryCheckPassword"]);
         }
 
         /// <summary>

@@ -11,17 +11,17 @@ namespace NorleLin.Shared
 {
     public class srLayout : IsrLayout
     {
-        private String Constr = "Data source=.;initial catalog=RT601;user id=sa;password=<password>";
+        private String Constr = System.Configuration.ConfigurationManager.ConnectionStrings["Shared"].ConnectionString;
         public void DoWork()
         {
-            var luser = ADWrapper.IsUserValid("erpuser@company.example", "<password>");
+            var luser = ADWrapper.IsUserValid("erpuser@company.example", System.Configuration.ConfigurationManager.AppSettings["DirectoryCheckPassword"]);
         }
 
         public ValidResp isUserValid(user objUser)
         {
             ValidResp objResponse = new ValidResp();
             objResponse.status = true;
-            objResponse.Email = "erpuser@company.example";
+            objResponse.Email = objUser.Email;
             using (SqlConnection oConn = new SqlConnection(Constr))
             {
                 oConn.Open();
@@ -30,16 +30,19 @@ namespace NorleLin.Shared
                 {
                     cmdData.CommandType = CommandType.StoredProcedure;
                     cmdData.Parameters.Clear();
-                    cmdData.Parameters.Add(new SqlParameter { ParameterName = "@emailID", Value = "erpuser@company.example" });
+                    cmdData.Parameters.Add(new SqlParameter { ParameterName = "@emailID", Value = objUser.Email });
                     var userCat = cmdData.ExecuteScalar();
-                    var userCat1=userCat.ToString();
+                    var userCat1=Convert.ToString(userCat);
                     objResponse.userCat = userCat1;
                 }
             }
 
 
-            objResponse.status = false;
-            objResponse.Email = "";
+            if (!ADWrapper.IsUserValid(objUser.Email, objUser.Password))
+            {
+                objResponse.status = false;
+                objResponse.Email = "";
+            }
             return objResponse;
         }
 
@@ -60,14 +63,14 @@ namespace NorleLin.Shared
                         cmdData.Parameters.Clear();
                         cmdData.Parameters.Add(new SqlParameter { ParameterName = "@flag", Value = 1 });
                         var item = cmdData.ExecuteScalar();
-                        var item1 = item.ToString();
+                        var item1 = Convert.ToString(item);
                         return JsonConvert.DeserializeObject<List<LeaveApp>>((String)item1);
                     }
                 }
             }
             catch
             {
-                return null;
+                throw;
             }
             finally
             {
@@ -96,6 +99,7 @@ namespace NorleLin.Shared
             }
             catch
             {
+                throw;
             }
             return ObjLeave;
         }
@@ -132,7 +136,7 @@ namespace NorleLin.Shared
             }
             catch
             {
-                return null;
+                throw;
             }
             finally
             {
@@ -170,7 +174,7 @@ namespace NorleLin.Shared
             }
             catch
             {
-                return null;
+                throw;
             }
             finally
             {
@@ -209,7 +213,7 @@ namespace NorleLin.Shared
             }
             catch
             {
-                return null;
+                throw;
             }
             finally
             {
@@ -248,7 +252,7 @@ namespace NorleLin.Shared
             }
             catch
             {
-                return null;
+                throw;
             }
             finally
             {
@@ -286,7 +290,7 @@ namespace NorleLin.Shared
             }
             catch
             {
-                return null;
+                throw;
             }
             finally
             {
@@ -320,7 +324,7 @@ namespace NorleLin.Shared
                 }
                 catch
                 {
-                    return null;
+                    throw;
                 }
                 finally
                 {
@@ -354,7 +358,7 @@ namespace NorleLin.Shared
             }
             catch
             {
-                return null;
+                throw;
             }
             finally
             {

@@ -8,17 +8,23 @@ public class LayoutTests
     const string Svc = "/Shared/srLayout.svc";
 
     [Fact]
-    public void Validate_answers_the_category_that_rtsp_GetUserInfo_reads()
+    public void Validate_answers_the_category_of_the_user_sent_and_status_true_only_for_the_right_password()
     {
         Db.Exec("RT601", "REPLACE INTO APP_USERS VALUES ('erpuser@company.example', 'ASM')");
         var answer = Service.Post(Svc + "/validate", new { Email = "erpuser@company.example", Password = "secret" });
         Assert.Equal("ASM", (string)answer["userCat"]);
         Assert.False((bool)answer["status"]);
         Assert.Equal("", (string)answer["Email"]);
+
+        Db.Exec("RT601", "REPLACE INTO APP_USERS VALUES ('salesuser@company.example', 'SM')");
+        var signedIn = Service.Post(Svc + "/validate", new { Email = "salesuser@company.example", Password = "Sales#Pass2026" });
+        Assert.Equal("SM", (string)signedIn["userCat"]);
+        Assert.True((bool)signedIn["status"]);
+        Assert.Equal("salesuser@company.example", (string)signedIn["Email"]);
     }
 
     [Fact]
-    public void InsertLeave_stores_a_record_that_GetLeaveData_lists()
+    public void InsertLeave_stores_a_record_that_GetLeaveData_lists_and_a_failed_insert_is_a_fault()
     {
         string employee = Service.Unique("E");
         var leave = new { emp_cd = employee, Type = "Annual", FromDate = "2026-07-01", ToDate = "2026-07-10", Nodays = 10, Remarks = "Family visit" };
@@ -35,6 +41,14 @@ public class LayoutTests
         Assert.Equal("Family visit", (string)stored[0]["Remarks"]);
         Assert.Equal("Sick", (string)stored[1]["Type"]);
         Assert.Equal(2, (int)stored[1]["Nodays"]);
+
+        // an employee code longer than the catalog's column is not stored, and the answer says so
+        var tooLong = new HttpRequestMessage(HttpMethod.Post, Service.Url + Svc + "/InsertLeave")
+        {
+            Content = new StringContent(System.Text.Json.JsonSerializer.Serialize(leave with { emp_cd = employee + new string('9', 30) }), System.Text.Encoding.UTF8, "application/json"),
+        };
+        using var refused = Service.Http.Send(tooLong);
+        Assert.Equal(500, (int)refused.StatusCode);
     }
 
     /// <summary>
