@@ -78,41 +78,38 @@ namespace NorleLin
 
         public static DirectoryEntry GetUser(string UserName)
         {
-            using (DirectoryEntry deRoot = GetDirectoryObject("/" + GetLDAPDomain()))
-            using (DirectorySearcher deSearch = new DirectorySearcher(deRoot))
+            DirectoryEntry deRoot = GetDirectoryObject("/" + GetLDAPDomain());
+            DirectorySearcher deSearch = new DirectorySearcher(deRoot);
+            deSearch.SearchRoot = deRoot;
+            deSearch.Filter = "(&(objectCategory=user)(cn=" + EscapeLdapFilterValue(UserName) + "))";
+            SearchResult results = deSearch.FindOne();
+            if (results != null)
             {
-                deSearch.SearchRoot = deRoot;
-                deSearch.Filter = "(&(objectCategory=user)(cn=" + EscapeLdapFilterValue(UserName) + "))";
-                SearchResult results = deSearch.FindOne();
-                if (results != null)
-                {
-                    return results.GetDirectoryEntry();
-                }
-                else
-                {
-                    return null;
-                }
+                return results.GetDirectoryEntry();
+            }
+            else
+            {
+                return null;
             }
         }
 
         public static DirectoryEntry GetUser(string UserName, string Password)
         {
-            using (DirectoryEntry deRoot = GetDirectoryObject(UserName, Password))
-            using (DirectorySearcher deSearch = new DirectorySearcher())
-            {
-                deSearch.SearchRoot = deRoot;
-                deSearch.SearchScope = SearchScope.Subtree;
+            DirectoryEntry deRoot = GetDirectoryObject(UserName, Password);
+            DirectorySearcher deSearch = new DirectorySearcher();
+            deSearch.SearchRoot = deRoot;
+            deSearch.SearchScope = SearchScope.Subtree;
 
-                SearchResult results = deSearch.FindOne();
-                if (results != null)
-                {
-                    // rebind to avoid token bloat
-                    return new DirectoryEntry(results.Path, ADAdminUser, ADAdminPassword, AuthenticationTypes.Secure);
-                }
-                else
-                {
-                    return null;
-                }
+            SearchResult results = deSearch.FindOne();
+            if (results != null)
+            {
+                // rebind to avoid token bloat
+                deRoot = new DirectoryEntry(results.Path, ADAdminUser, ADAdminPassword, AuthenticationTypes.Secure);
+                return deRoot;
+            }
+            else
+            {
+                return null;
             }
         }
 
