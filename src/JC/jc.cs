@@ -641,14 +641,16 @@ namespace NorleLin.JC
                 uaa = uaa + "&senderid=ShopSender";//This ID is Pre defined
                 uaa = uaa + "&mobileno=" + HttpUtility.UrlEncode(strmobileno);
                 uaa = uaa + "&msgtext=" + HttpUtility.UrlEncode(Message.Trim()) + "&priority=High&CountryCode=" + CountryCd;
-                WebClient client = new WebClient();
-                Stream data = client.OpenRead(uaa);
-                reader = new StreamReader(data);
-                string s = reader.ReadToEnd();
-                data.Close();
-                reader.Close();
-                // Display the response.
-                return s;
+                using (WebClient client = new WebClient())
+                using (Stream data = client.OpenRead(uaa))
+                using (reader = new StreamReader(data))
+                {
+                    string s = reader.ReadToEnd();
+                    data.Close();
+                    reader.Close();
+                    // Display the response.
+                    return s;
+                }
             }
 
             catch (Exception ex)
