@@ -52,8 +52,9 @@ start_services() {
   dotnet stubs/DirectoryStandIn/bin/Debug/net10.0/DirectoryStandIn.dll stubs/DirectoryStandIn/users.txt >"$RUN/directory.log" 2>&1 &
   started $!
   wait_for bash -c "exec 3<>/dev/tcp/127.0.0.1/389"
-  # the web host: mono's FastCGI server for src/, behind nginx
-  fastcgi-mono-server4 /applications=/:"$ROOT/src" /socket=unix /filename="$RUN/fastcgi.sock" >"$RUN/fastcgi.log" 2>&1 &
+  # the web host: mono's FastCGI server for src/, behind nginx; a larger nursery lets the directory
+  # stand-in close an idle LDAP connection before mono's collector finalizes it (README, known limits)
+  MONO_GC_PARAMS=nursery-size=64m fastcgi-mono-server4 /applications=/:"$ROOT/src" /socket=unix /filename="$RUN/fastcgi.sock" >"$RUN/fastcgi.log" 2>&1 &
   started $!
   wait_for test -S "$RUN/fastcgi.sock"
   sed -e "s|@RUN@|$RUN|g" -e "s|@ROOT@|$ROOT|g" -e "s|@PORT@|$PORT|g" nginx.conf >"$RUN/nginx.conf"

@@ -3,6 +3,9 @@
 // Mono's System.DirectoryServices: a simple bind is accepted only with the password that
 // users.txt lists for that name (or anonymously, with no name and no password), and a search
 // answers the entry of the bound user when it lies under the base and matches the filter.
+// A connection left idle for a quarter of a second is closed, as a directory drops idle clients:
+// Mono's LDAP client then ends its reader thread itself, before the collector finalizes the
+// connection and aborts that thread, which can kill the Mono host.
 // Usage: DirectoryStandIn [users file] [port]
 using System.Net;
 using System.Net.Sockets;
@@ -100,6 +103,7 @@ sealed class Session
         this.client = client;
         this.users = users;
         net = client.GetStream();
+        net.ReadTimeout = 250;
     }
 
     public void Run()
