@@ -5,9 +5,6 @@ using System.ServiceModel.Web;
 
 namespace NorleLin.GALBEREX
 {
-    public partial interface IsrvSurvey
-    {
-    }
     public class SurveyContract
     {
     }

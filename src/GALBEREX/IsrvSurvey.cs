@@ -10,7 +10,7 @@ namespace NorleLin.GALBEREX
     /// service address.
     /// </summary>
     [ServiceContract]
-    public partial interface IsrvSurvey
+    public interface IsrvSurvey
     {
 
         /// <summary>
