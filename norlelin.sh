@@ -8,7 +8,7 @@ ROOT=$PWD
 RUN=$ROOT/.run
 PORT=8080
 PACKAGES="mono-devel mono-fastcgi-server4 nginx-light mariadb-server libmono-system-servicemodel-web4.0-cil
-  libmono-system-servicemodel-activation4.0-cil libmono-system-ldap4.0-cil libmono-system-data-entity4.0-cil"
+  libmono-system-servicemodel-activation4.0-cil libmono-system-ldap4.0-cil"
 HOSTS="db.example db-server.example dbserver.example corp.example"
 
 install() {

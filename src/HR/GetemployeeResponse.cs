@@ -1,18 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Net.Http;
-using System.Net.Http.Headers;
-using System.Security.Principal;
-using System.ServiceModel;
-using System.Web.Http;
-using System.Security.Cryptography.X509Certificates;
-using System.DirectoryServices;
-using System.ServiceModel.Description;
 using System.Runtime.Serialization;
-using static NorleLin.LandeRo.productResponse;
-using System.Security.Cryptography;
-using System.Data.SqlClient;
-using System.ServiceModel.Web;
 
 namespace NorleLin.HR
 {
