@@ -14,7 +14,7 @@ namespace NorleLin.Shared
         private String Constr = System.Configuration.ConfigurationManager.ConnectionStrings["Shared"].ConnectionString;
         public void DoWork()
         {
-            var luser = ADWrapper.IsUserValid("erpuser@company.example", System.Configuration.ConfigurationManager.AppSettings["DirectoryCheckPassword"]);
+            ADWrapper.IsUserValid("erpuser@company.example", System.Configuration.ConfigurationManager.AppSettings["DirectoryCheckPassword"]);
         }
 
         public ValidResp isUserValid(user objUser)
@@ -32,8 +32,7 @@ namespace NorleLin.Shared
                     cmdData.Parameters.Clear();
                     cmdData.Parameters.Add(new SqlParameter { ParameterName = "@emailID", Value = objUser.Email });
                     var userCat = cmdData.ExecuteScalar();
-                    var userCat1=Convert.ToString(userCat);
-                    objResponse.userCat = userCat1;
+                    objResponse.userCat = Convert.ToString(userCat);
                 }
             }
 
@@ -48,11 +47,8 @@ namespace NorleLin.Shared
 
         public List<LeaveApp> GetLeaveData()
         {
-            LeaveAppsResponse objResponse = new LeaveAppsResponse();
             try
             {
-                objResponse.Response_Code = "0";
-                objResponse.Response_Message = "Success";
                 using (SqlConnection oConn = new SqlConnection(Constr))
                 {
                     oConn.Open();
@@ -63,8 +59,7 @@ namespace NorleLin.Shared
                         cmdData.Parameters.Clear();
                         cmdData.Parameters.Add(new SqlParameter { ParameterName = "@flag", Value = 1 });
                         var item = cmdData.ExecuteScalar();
-                        var item1 = Convert.ToString(item);
-                        return JsonConvert.DeserializeObject<List<LeaveApp>>((String)item1);
+                        return JsonConvert.DeserializeObject<List<LeaveApp>>(Convert.ToString(item));
                     }
                 }
             }
@@ -101,16 +96,12 @@ namespace NorleLin.Shared
             {
                 throw;
             }
-            return ObjLeave;
         }
 
         public List<salesdata> GetSalesDataStore(SmansalesdataRequest objReq)
         {
-            LeaveAppsResponse objResponse = new LeaveAppsResponse();
             try
             {
-                objResponse.Response_Code = "0";
-                objResponse.Response_Message = "Success";
                 using (SqlConnection oConn = new SqlConnection(Constr))
                 {
                     oConn.Open();
@@ -130,7 +121,7 @@ namespace NorleLin.Shared
                         DataTable dt = ds.Tables[0];
 
                         var item = JsonConvert.SerializeObject(dt);
-                        return JsonConvert.DeserializeObject<List<salesdata>>((String)item);
+                        return JsonConvert.DeserializeObject<List<salesdata>>(item);
                     }
                 }
             }
@@ -145,11 +136,8 @@ namespace NorleLin.Shared
 
         public List<salesdata> GetSalesData(salesdataRequest objReq)
         {
-            LeaveAppsResponse objResponse = new LeaveAppsResponse();
             try
             {
-                objResponse.Response_Code = "0";
-                objResponse.Response_Message = "Success";
                 using (SqlConnection oConn = new SqlConnection(Constr))
                 {
                     oConn.Open();
@@ -168,7 +156,7 @@ namespace NorleLin.Shared
                         DataTable dt = ds.Tables[0];
 
                         var item = JsonConvert.SerializeObject(dt);
-                        return JsonConvert.DeserializeObject<List<salesdata>>((String)item);
+                        return JsonConvert.DeserializeObject<List<salesdata>>(item);
                     }
                 }
             }
@@ -183,11 +171,8 @@ namespace NorleLin.Shared
 
         public List<salesdataSman> GetSalesDataSman(SmansalesdataRequest objReq)
         {
-            LeaveAppsResponse objResponse = new LeaveAppsResponse();
             try
             {
-                objResponse.Response_Code = "0";
-                objResponse.Response_Message = "Success";
                 using (SqlConnection oConn = new SqlConnection(Constr))
                 {
                     oConn.Open();
@@ -207,7 +192,7 @@ namespace NorleLin.Shared
                         DataTable dt = ds.Tables[0];
 
                         var item = JsonConvert.SerializeObject(dt);
-                        return JsonConvert.DeserializeObject<List<salesdataSman>>((String)item);
+                        return JsonConvert.DeserializeObject<List<salesdataSman>>(item);
                     }
                 }
             }
@@ -222,11 +207,8 @@ namespace NorleLin.Shared
 
         public List<salesdataSman> GetSalesASM(SmansalesdataRequest objReq)
         {
-            LeaveAppsResponse objResponse = new LeaveAppsResponse();
             try
             {
-                objResponse.Response_Code = "0";
-                objResponse.Response_Message = "Success";
                 using (SqlConnection oConn = new SqlConnection(Constr))
                 {
                     oConn.Open();
@@ -246,7 +228,7 @@ namespace NorleLin.Shared
                         DataTable dt = ds.Tables[0];
 
                         var item = JsonConvert.SerializeObject(dt);
-                        return JsonConvert.DeserializeObject<List<salesdataSman>>((String)item);
+                        return JsonConvert.DeserializeObject<List<salesdataSman>>(item);
                     }
                 }
             }
@@ -261,11 +243,8 @@ namespace NorleLin.Shared
 
         public List<monthlySalesData> monthlySalesData(monthlySalesDataRequest objReq)
         {
-            LeaveAppsResponse objResponse = new LeaveAppsResponse();
             try
             {
-                objResponse.Response_Code = "0";
-                objResponse.Response_Message = "Success";
                 using (SqlConnection oConn = new SqlConnection(Constr))
                 {
                     oConn.Open();
@@ -284,7 +263,7 @@ namespace NorleLin.Shared
                         DataTable dt = ds.Tables[0];
 
                         var item = JsonConvert.SerializeObject(dt);
-                        return JsonConvert.DeserializeObject<List<monthlySalesData>>((String)item);
+                        return JsonConvert.DeserializeObject<List<monthlySalesData>>(item);
                     }
                 }
             }
@@ -318,7 +297,7 @@ namespace NorleLin.Shared
                         DataTable dt = ds.Tables[0];
 
                         var item = JsonConvert.SerializeObject(dt);
-                        return JsonConvert.DeserializeObject<List<NoSalesLocation>>((String)item);
+                        return JsonConvert.DeserializeObject<List<NoSalesLocation>>(item);
                 }
                     }
                 }
@@ -352,7 +331,7 @@ namespace NorleLin.Shared
                         DataTable dt = ds.Tables[0];
 
                         var item = JsonConvert.SerializeObject(dt);
-                        return JsonConvert.DeserializeObject<List<NoSalesSman>>((String)item);
+                        return JsonConvert.DeserializeObject<List<NoSalesSman>>(item);
                     }
                 }
             }
