@@ -92,7 +92,7 @@ namespace NorleLin.JC
                                 Value = itm.row_total
                             });
                             
-                            var insertid = cmd.ExecuteScalar();
+                            cmd.ExecuteScalar();
                             
                         }
                         trans.Commit();
@@ -106,7 +106,7 @@ namespace NorleLin.JC
                         trans.Rollback();
                         response.orderId = objorder.order_id;
                         response.Response_Code = "0";
-                        response.Response_Message = "Failed  : " + ex.Message.ToString();
+                        response.Response_Message = "Failed  : " + ex.Message;
                         return response;
                         
                     }
@@ -143,9 +143,8 @@ namespace NorleLin.JC
                     }
                 }
             }
-            catch (Exception ex)
+            catch
             {
-                ex.ToString();
                 throw;
             }
 
@@ -179,9 +178,8 @@ namespace NorleLin.JC
                     }
                 }
             }
-            catch (Exception ex)
+            catch
             {
-                ex.ToString();
                 throw;
             }
 
@@ -215,9 +213,8 @@ namespace NorleLin.JC
                     }
                 }
             }
-            catch (Exception ex)
+            catch
             {
-                ex.ToString();
                 throw;
             }
 
@@ -253,7 +250,7 @@ namespace NorleLin.JC
                             Value = objReserve.ToLocation
                         });
 
-                        var insertid = cmd.ExecuteScalar();
+                        cmd.ExecuteScalar();
                         response.orderId = objReserve.LOT_DESC;
                         response.Response_Code = "1";
                         response.Response_Message = "Success";
@@ -265,7 +262,7 @@ namespace NorleLin.JC
                         trans.Rollback();
                         response.orderId = "";
                         response.Response_Code = "0";
-                        response.Response_Message = "Failed  : " + ex.Message.ToString();
+                        response.Response_Message = "Failed  : " + ex.Message;
                         return response;
 
                     }
@@ -302,9 +299,8 @@ namespace NorleLin.JC
                     }
                 }
             }
-            catch (Exception ex)
+            catch
             {
-                ex.ToString();
                 throw;
             }
 
@@ -361,8 +357,7 @@ namespace NorleLin.JC
             catch (Exception ex)
             {
                 response.Response_Code = "0";
-                response.Response_Message = "Failed  : " + ex.Message.ToString();
-                ex.ToString();
+                response.Response_Message = "Failed  : " + ex.Message;
                 return response;
             }
 
@@ -439,9 +434,8 @@ namespace NorleLin.JC
                     }
                 }
             }
-            catch (Exception ex)
+            catch
             {
-                ex.ToString();
                 throw;
             }
 
@@ -493,7 +487,7 @@ namespace NorleLin.JC
             catch (Exception ex)
             {
                     objstatus.success = "false";
-                    objstatus.message = ex.Message.ToString();
+                    objstatus.message = ex.Message;
                     objstatus.code = "1";
                     oOTPResponse.status = objstatus;
                     objResponse.response = oOTPResponse;
@@ -593,7 +587,7 @@ namespace NorleLin.JC
                     do
                     {
                         charLocation = NextRandomIndex(rng, chars.Length);
-                        tstr = chars.ToCharArray()[charLocation].ToString();
+                        tstr = chars[charLocation].ToString();
                     } while (randomString.IndexOf(tstr) != -1);
                     randomString += tstr;
                 }
@@ -623,7 +617,6 @@ namespace NorleLin.JC
                 string CountryCd = "+971";
                 string SMSUser = "";
                 string SMSPassword = "";
-                string strmobileno;
 
                 if (Message == "")
                 {
@@ -633,16 +626,14 @@ namespace NorleLin.JC
                 {
                     return "Invalid user or Pswd";
                 }
-                strmobileno = MobNos;
-                string uaa = "";
-                uaa = "http://www.mshastra.com/sendurlcomma.asp?user=" + SMSUser;
-                uaa = uaa + "&pwd=" + SMSPassword;
+                string url = "http://www.mshastra.com/sendurlcomma.asp?user=" + SMSUser;
+                url = url + "&pwd=" + SMSPassword;
 
-                uaa = uaa + "&senderid=ShopSender";//This ID is Pre defined
-                uaa = uaa + "&mobileno=" + HttpUtility.UrlEncode(strmobileno);
-                uaa = uaa + "&msgtext=" + HttpUtility.UrlEncode(Message.Trim()) + "&priority=High&CountryCode=" + CountryCd;
+                url = url + "&senderid=ShopSender";//This ID is Pre defined
+                url = url + "&mobileno=" + HttpUtility.UrlEncode(MobNos);
+                url = url + "&msgtext=" + HttpUtility.UrlEncode(Message.Trim()) + "&priority=High&CountryCode=" + CountryCd;
                 using (WebClient client = new WebClient())
-                using (Stream data = client.OpenRead(uaa))
+                using (Stream data = client.OpenRead(url))
                 using (reader = new StreamReader(data))
                 {
                     string s = reader.ReadToEnd();
