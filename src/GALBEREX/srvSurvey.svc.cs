@@ -1,4 +1,3 @@
-using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -41,14 +40,14 @@ namespace NorleLin.GALBEREX
 
                         foreach (DataRow clsRow in dataTable.Rows)
                         {
-                            Surveys _Promo = new Surveys();
+                            Surveys _Survey = new Surveys();
 
-                            _Promo.Survey_ID = clsRow["Survey_ID"].ToString();
-                            _Promo.Survey_Name = clsRow["Title"].ToString();
-                            _Promo.Survey_NameAR = clsRow["SurveyAR"].ToString();
-                            _Promo.Date_From = clsRow["Starts_At"].ToString();
-                            _Promo.Date_To = clsRow["Expire_At"].ToString();
-                            _List.Add(_Promo);
+                            _Survey.Survey_ID = clsRow["Survey_ID"].ToString();
+                            _Survey.Survey_Name = clsRow["Title"].ToString();
+                            _Survey.Survey_NameAR = clsRow["SurveyAR"].ToString();
+                            _Survey.Date_From = clsRow["Starts_At"].ToString();
+                            _Survey.Date_To = clsRow["Expire_At"].ToString();
+                            _List.Add(_Survey);
 
                             Response.Surveys = _List;
                         }
@@ -61,14 +60,13 @@ namespace NorleLin.GALBEREX
             catch (Exception e)
             {
                 Response.Response_Code = "-1";
-                Response.Response_Message = "Error in retreving mess:" + e.Message.ToString();
+                Response.Response_Message = "Error in retreving mess:" + e.Message;
                 return Response;
             }
         }
 
         public SurveyDetailResponce GetSurveyDetail(Surveys Survey)
         {
-            string MenuData = "";
             SurveyDetailResponce Response = new SurveyDetailResponce();
 
             Response.Response_Code = "0";
@@ -126,14 +124,12 @@ namespace NorleLin.GALBEREX
 
                         Response.SrDetails = _List;
 
-                        MenuData = JsonConvert.SerializeObject(Response);
-
                     }
                 }
                 catch (Exception e)
                 {
                     Response.Response_Code = "-1";
-                    Response.Response_Message = "Error in retreving mess:" + e.Message.ToString();
+                    Response.Response_Message = "Error in retreving mess:" + e.Message;
                     Tran.Rollback();
                     Con.Close();
                 }
@@ -147,7 +143,6 @@ namespace NorleLin.GALBEREX
 
         public CutomerResponce GetCustomer(Customer Cust)
         {
-            string MenuData = "";
             CutomerResponce Responce = new CutomerResponce();
 
             Responce.Response_Code = "0";
@@ -211,13 +206,12 @@ namespace NorleLin.GALBEREX
                             _Cust.Nationality = "";
                         }
                         Responce.Customer = _Cust;
-                        MenuData = JsonConvert.SerializeObject(Responce);
                     }
                 }
                 catch (Exception e)
                 {
                     Responce.Response_Code = "-1";
-                    Responce.Response_Message = "Error in retreving mess:" + e.Message.ToString();
+                    Responce.Response_Message = "Error in retreving mess:" + e.Message;
                     Con.Close();
                 }
                 
@@ -228,7 +222,6 @@ namespace NorleLin.GALBEREX
 
         public CutomerResponce UpdateCustomer(CutomerRequest Customer)
         {
-            string MenuData = "";
             CutomerResponce Responce = new CutomerResponce();
 
             using (SqlConnection Con = new SqlConnection(Constr))
@@ -314,26 +307,24 @@ namespace NorleLin.GALBEREX
                             Value = Customer.Customer.Type
                         });
 
-                        object res = cmd.ExecuteScalar();
+                        cmd.ExecuteScalar();
 
                         Responce.Response_Code = "0";
                         Responce.Response_Message = "Success";
                         Responce.Customer = Customer.Customer;
-                        MenuData = JsonConvert.SerializeObject(Responce);
                         Tran.Commit();
                         Con.Close();
                     }
                     catch (Exception e)
                     {
                         Responce.Response_Code = "-1";
-                        Responce.Response_Message = "Error In Saving" + e.Message.ToString();
+                        Responce.Response_Message = "Error In Saving" + e.Message;
                         Tran.Rollback();
                         Con.Close();
                     }
                 }
 
             }
-            MenuData = JsonConvert.SerializeObject(Responce);
             return Responce;
         }
 
@@ -342,8 +333,6 @@ namespace NorleLin.GALBEREX
             SaveSurveyResponce Response = new SaveSurveyResponce();
             string DocNo = "";
             string year = DateTime.Now.Year.ToString();
-            int i = 1;
-            string MenuData = "";
             using (SqlConnection Con = new SqlConnection(Constr))
             {
                 Con.Open();
@@ -394,28 +383,27 @@ namespace NorleLin.GALBEREX
                         {
                             if (Det.Answer1 != "")
                             {
-                                using (SqlCommand SaveHeader = new SqlCommand("rtsp_SaveSurveyDetail", Con, Tran))
+                                using (SqlCommand SaveDetail = new SqlCommand("rtsp_SaveSurveyDetail", Con, Tran))
                                 {
 
-                                    SaveHeader.CommandType = CommandType.StoredProcedure;
-                                    SaveHeader.Parameters.AddWithValue("@DocTy", "SRE");
-                                    SaveHeader.Parameters.AddWithValue("@DocNo", DocNo);
-                                    SaveHeader.Parameters.AddWithValue("@LNo", Det.QuestionNo);
-                                    SaveHeader.Parameters.AddWithValue("@Question", Det.Question);
-                                    SaveHeader.Parameters.AddWithValue("@QuestionAR", Det.QuestionAR);
-                                    SaveHeader.Parameters.AddWithValue("@QuestionTy", Det.QuestionType);
-                                    SaveHeader.Parameters.AddWithValue("@Answer1", Det.Answer1);
-                                    SaveHeader.Parameters.AddWithValue("@Answer1AR", Det.Answer1AR);
-                                    SaveHeader.Parameters.AddWithValue("@Answer2", Det.Answer2);
-                                    SaveHeader.Parameters.AddWithValue("@Answer2AR", Det.Answer2AR);
-                                    SaveHeader.Parameters.AddWithValue("@Answer3", Det.Answer3);
-                                    SaveHeader.Parameters.AddWithValue("@Answer3AR", Det.Answer3AR);
-                                    SaveHeader.Parameters.AddWithValue("@Answer4", Det.Answer4);
-                                    SaveHeader.Parameters.AddWithValue("@Answer4AR", Det.Answer4AR);
-                                    SaveHeader.Parameters.AddWithValue("@Answer5", Det.Answer5);
-                                    SaveHeader.Parameters.AddWithValue("@Answer5AR", Det.Answer5AR);
-                                    SaveHeader.ExecuteNonQuery();
-                                    i += 1;
+                                    SaveDetail.CommandType = CommandType.StoredProcedure;
+                                    SaveDetail.Parameters.AddWithValue("@DocTy", "SRE");
+                                    SaveDetail.Parameters.AddWithValue("@DocNo", DocNo);
+                                    SaveDetail.Parameters.AddWithValue("@LNo", Det.QuestionNo);
+                                    SaveDetail.Parameters.AddWithValue("@Question", Det.Question);
+                                    SaveDetail.Parameters.AddWithValue("@QuestionAR", Det.QuestionAR);
+                                    SaveDetail.Parameters.AddWithValue("@QuestionTy", Det.QuestionType);
+                                    SaveDetail.Parameters.AddWithValue("@Answer1", Det.Answer1);
+                                    SaveDetail.Parameters.AddWithValue("@Answer1AR", Det.Answer1AR);
+                                    SaveDetail.Parameters.AddWithValue("@Answer2", Det.Answer2);
+                                    SaveDetail.Parameters.AddWithValue("@Answer2AR", Det.Answer2AR);
+                                    SaveDetail.Parameters.AddWithValue("@Answer3", Det.Answer3);
+                                    SaveDetail.Parameters.AddWithValue("@Answer3AR", Det.Answer3AR);
+                                    SaveDetail.Parameters.AddWithValue("@Answer4", Det.Answer4);
+                                    SaveDetail.Parameters.AddWithValue("@Answer4AR", Det.Answer4AR);
+                                    SaveDetail.Parameters.AddWithValue("@Answer5", Det.Answer5);
+                                    SaveDetail.Parameters.AddWithValue("@Answer5AR", Det.Answer5AR);
+                                    SaveDetail.ExecuteNonQuery();
 
                                 }
                             }
@@ -427,16 +415,14 @@ namespace NorleLin.GALBEREX
                         Response.Response_Message = "Success";
                         Response.Survey_ID = data.Survey_ID;
                         Response.Result_ID = data.Result_ID;
-                        MenuData = JsonConvert.SerializeObject(Response);
                 }
                 catch (Exception e)
                 {
                     Tran.Rollback();
                     Con.Close();
                     Response.Response_Code = "-1";
-                    Response.Response_Message = "Failed " + e.Message.ToString();
+                    Response.Response_Message = "Failed " + e.Message;
                     Response.Survey_ID = data.Survey_ID;
-                    MenuData = JsonConvert.SerializeObject(Response);
                 }
              
                 Con.Close();
