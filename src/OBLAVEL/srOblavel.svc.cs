@@ -48,7 +48,7 @@ namespace NorleLin.OBLAVEL
                                     Cmd.Parameters.Add(new SqlParameter { ParameterName = "@Address", Value = objProduct.Address });
                                     Cmd.Parameters.Add(new SqlParameter { ParameterName = "@Birthdate", Value = objProduct.Birthdate });
                                     Cmd.Parameters.Add(new SqlParameter { ParameterName = "@Wedding_date", Value = objProduct.Wedding_date });
-                                    object objoutput = Cmd.ExecuteScalar();
+                                    Cmd.ExecuteScalar();
                                     objStatus.design_Number = Design;
                                     objStatus.Response_Code = "1";
                                     objStatus.Response_Message = "Success";
@@ -133,7 +133,7 @@ namespace NorleLin.OBLAVEL
                                             Cmd.Parameters.Add(new SqlParameter { ParameterName = "@Customer_name", Value = ObjReq.Customer_name });
                                             Cmd.Parameters.Add(new SqlParameter { ParameterName = "@Email_Id", Value = ObjReq.Email_Id });
 
-                                            object objoutput = Cmd.ExecuteScalar();
+                                            Cmd.ExecuteScalar();
                                             objStatus.design_Number = Design;
                                             objStatus.Response_Code = "1";
                                             objStatus.Response_Message = "Success";
@@ -361,8 +361,6 @@ namespace NorleLin.OBLAVEL
                             try
                             {
                                 Cmd.CommandType = CommandType.StoredProcedure;
-                                SqlDataAdapter sda = new SqlDataAdapter(Cmd);
-                                ZohoContact objdata = new ZohoContact();
                                 Cmd.Parameters.Add(new SqlParameter { ParameterName = "@ContactId", Value = ObjContact.ContactId });
                                 Cmd.Parameters.Add(new SqlParameter { ParameterName = "@ContactOwner", Value = ObjContact.ContactOwner });
                                 Cmd.Parameters.Add(new SqlParameter { ParameterName = "@ContactOwnerId", Value = ObjContact.ContactOwnerId});
@@ -409,7 +407,7 @@ namespace NorleLin.OBLAVEL
             }
             return objInsert;
         }
-        public ZohoProductResponce InsertProduct(ZohoProduct ObjContact)
+        public ZohoProductResponce InsertProduct(ZohoProduct ObjProduct)
         {
             ZohoProductResponce objInsert = new ZohoProductResponce();
             try
@@ -426,27 +424,25 @@ namespace NorleLin.OBLAVEL
                             try
                             {
                                 Cmd.CommandType = CommandType.StoredProcedure;
-                                SqlDataAdapter sda = new SqlDataAdapter(Cmd);
-                                ZohoProduct objdata = new ZohoProduct();
-                                Cmd.Parameters.Add(new SqlParameter { ParameterName = "@ProductId", Value = ObjContact.ProductId });
-                                Cmd.Parameters.Add(new SqlParameter { ParameterName = "@Product_Owner", Value = ObjContact.Product_Owner });
-                                Cmd.Parameters.Add(new SqlParameter { ParameterName = "@Product_Owner_Id", Value = ObjContact.Product_Owner_Id });
-                                Cmd.Parameters.Add(new SqlParameter { ParameterName = "@ProductName", Value = ObjContact.ProductName });
-                                Cmd.Parameters.Add(new SqlParameter { ParameterName = "@ProductCode", Value = ObjContact.ProductCode });
-                                Cmd.Parameters.Add(new SqlParameter { ParameterName = "@Product_Active", Value = ObjContact.Product_Active });
-                                Cmd.Parameters.Add(new SqlParameter { ParameterName = "@Sales_Start_Date", Value = ObjContact.Sales_Start_Date });
-                                Cmd.Parameters.Add(new SqlParameter { ParameterName = "@Created_By", Value = ObjContact.Created_By });
-                                Cmd.Parameters.Add(new SqlParameter { ParameterName = "@Created_By_Id", Value =ObjContact.Created_By_Id });
-                                Cmd.Parameters.Add(new SqlParameter { ParameterName = "@Modified_By", Value = ObjContact.Modified_By });
-                                Cmd.Parameters.Add(new SqlParameter { ParameterName = "@Modified_By_Id", Value =ObjContact.Modified_By_Id });
-                                Cmd.Parameters.Add(new SqlParameter { ParameterName = "@Created_Time", Value =ObjContact.Created_Time });
-                                Cmd.Parameters.Add(new SqlParameter { ParameterName = "@Modified_Time", Value = ObjContact.Modified_Time });
-                                Cmd.Parameters.Add(new SqlParameter { ParameterName = "@Description_", Value = ObjContact.Description });
-                                Cmd.Parameters.Add(new SqlParameter { ParameterName = "@Image_Word", Value = ObjContact.Image_Word });
+                                Cmd.Parameters.Add(new SqlParameter { ParameterName = "@ProductId", Value = ObjProduct.ProductId });
+                                Cmd.Parameters.Add(new SqlParameter { ParameterName = "@Product_Owner", Value = ObjProduct.Product_Owner });
+                                Cmd.Parameters.Add(new SqlParameter { ParameterName = "@Product_Owner_Id", Value = ObjProduct.Product_Owner_Id });
+                                Cmd.Parameters.Add(new SqlParameter { ParameterName = "@ProductName", Value = ObjProduct.ProductName });
+                                Cmd.Parameters.Add(new SqlParameter { ParameterName = "@ProductCode", Value = ObjProduct.ProductCode });
+                                Cmd.Parameters.Add(new SqlParameter { ParameterName = "@Product_Active", Value = ObjProduct.Product_Active });
+                                Cmd.Parameters.Add(new SqlParameter { ParameterName = "@Sales_Start_Date", Value = ObjProduct.Sales_Start_Date });
+                                Cmd.Parameters.Add(new SqlParameter { ParameterName = "@Created_By", Value = ObjProduct.Created_By });
+                                Cmd.Parameters.Add(new SqlParameter { ParameterName = "@Created_By_Id", Value =ObjProduct.Created_By_Id });
+                                Cmd.Parameters.Add(new SqlParameter { ParameterName = "@Modified_By", Value = ObjProduct.Modified_By });
+                                Cmd.Parameters.Add(new SqlParameter { ParameterName = "@Modified_By_Id", Value =ObjProduct.Modified_By_Id });
+                                Cmd.Parameters.Add(new SqlParameter { ParameterName = "@Created_Time", Value =ObjProduct.Created_Time });
+                                Cmd.Parameters.Add(new SqlParameter { ParameterName = "@Modified_Time", Value = ObjProduct.Modified_Time });
+                                Cmd.Parameters.Add(new SqlParameter { ParameterName = "@Description_", Value = ObjProduct.Description });
+                                Cmd.Parameters.Add(new SqlParameter { ParameterName = "@Image_Word", Value = ObjProduct.Image_Word });
                                 Cmd.ExecuteNonQuery();
                                 
                                 Trans.Commit();
-                                objInsert.Product = ObjContact;
+                                objInsert.Product = ObjProduct;
                             }
                             catch
                             {
@@ -596,18 +592,15 @@ namespace NorleLin.OBLAVEL
         }
         public List <SalesRegData> GetData(string Type)
         {
-            SalesRegDataResponse objProduct1 = new SalesRegDataResponse();
            try
             {
-                objProduct1.Response_Code = "0";
-                objProduct1.Response_Message = "Success";
                 using (SqlConnection Con = new SqlConnection(Constr))
                 {
                     Con.Open();
                     using (SqlTransaction Trans = Con.BeginTransaction())
                     {
-                       string  Type1 = Type == "sales" ? "INVFGSALESRPTNEW" : "InvFGStkRegtrNew";
-                        using (SqlCommand cmd = new SqlCommand(Type1, Con, Trans))
+                       string  Procedure = Type == "sales" ? "INVFGSALESRPTNEW" : "InvFGStkRegtrNew";
+                        using (SqlCommand cmd = new SqlCommand(Procedure, Con, Trans))
                         {
                             cmd.CommandType = CommandType.StoredProcedure;
                             cmd.CommandTimeout = 6000;
@@ -626,13 +619,8 @@ namespace NorleLin.OBLAVEL
             }
             catch
             {
-                objProduct1.Response_Code = "-1";
-                objProduct1.Response_Message = "Error in data";
-                objProduct1.styleDatas = null;
                 throw;
-
             }
-            return null;
         }
         public StyleDataVDSResponse GetStyleVDS()
         {
