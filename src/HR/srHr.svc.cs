@@ -54,39 +54,39 @@ namespace NorleLin.HR
                         if (dt.Rows.Count > 0)
                         {
                             
-                            List<employee> activities1 = new List<employee>();
+                            List<employee> employees = new List<employee>();
 
                             foreach (DataRow item in dt.Rows)
                             {
-                                employee act = new employee();
-                                act.emp_cd = item["emp_cd"].ToString();
-                                act.emp_name = item["emp_name"].ToString();
-                                act.emp_sex = item["emp_sex"].ToString();
-                                act.emp_cc = item["emp_cc"].ToString();
-                                act.emp_cat = item["emp_cat"].ToString();
-                                act.category = item["category"].ToString();
-                                act.emp_nat = item["emp_nat"].ToString();
-                                act.emp_dob = item["emp_dob"].ToString();
-                                act.Nationality = item["Nationality"].ToString();
-                                act.emp_local_add = item["emp_local_add"].ToString();
-                                act.emp_local_tel = item["emp_local_tel"].ToString();
-                                act.emp_nat_add = item["emp_nat_add"].ToString();
-                                act.emp_email = item["emp_email"].ToString();
-                                act.emp_doj = item["emp_doj"].ToString();
-                                act.emp_dept = item["emp_dept"].ToString();
-                                act.dept_name = item["dept_name"].ToString();
-                                act.emp_desg = item["emp_desg"].ToString();
-                                act.desg_name = item["desg_name"].ToString();
-                                act.emp_grade = item["emp_grade"].ToString();
-                                act.grade = item["grade"].ToString();
-                                act.category = item["category"].ToString();
-                                act.emp_report_to = item["emp_report_to"].ToString();
-                                act.emp_appraisor = item["emp_appraisor"].ToString();
-                                act.emp_rvwr = item["emp_rvwr"].ToString();
-                                act.EMP_INACTIVE = item["EMP_INACTIVE"].ToString();
-                                activities1.Add(act);
+                                employee emp = new employee();
+                                emp.emp_cd = item["emp_cd"].ToString();
+                                emp.emp_name = item["emp_name"].ToString();
+                                emp.emp_sex = item["emp_sex"].ToString();
+                                emp.emp_cc = item["emp_cc"].ToString();
+                                emp.emp_cat = item["emp_cat"].ToString();
+                                emp.category = item["category"].ToString();
+                                emp.emp_nat = item["emp_nat"].ToString();
+                                emp.emp_dob = item["emp_dob"].ToString();
+                                emp.Nationality = item["Nationality"].ToString();
+                                emp.emp_local_add = item["emp_local_add"].ToString();
+                                emp.emp_local_tel = item["emp_local_tel"].ToString();
+                                emp.emp_nat_add = item["emp_nat_add"].ToString();
+                                emp.emp_email = item["emp_email"].ToString();
+                                emp.emp_doj = item["emp_doj"].ToString();
+                                emp.emp_dept = item["emp_dept"].ToString();
+                                emp.dept_name = item["dept_name"].ToString();
+                                emp.emp_desg = item["emp_desg"].ToString();
+                                emp.desg_name = item["desg_name"].ToString();
+                                emp.emp_grade = item["emp_grade"].ToString();
+                                emp.grade = item["grade"].ToString();
+                                emp.category = item["category"].ToString();
+                                emp.emp_report_to = item["emp_report_to"].ToString();
+                                emp.emp_appraisor = item["emp_appraisor"].ToString();
+                                emp.emp_rvwr = item["emp_rvwr"].ToString();
+                                emp.EMP_INACTIVE = item["EMP_INACTIVE"].ToString();
+                                employees.Add(emp);
                             }
-                            response.employees = activities1;
+                            response.employees = employees;
                         }
                         else
                         {

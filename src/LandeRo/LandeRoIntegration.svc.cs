@@ -34,23 +34,23 @@ namespace NorleLin.LandeRo
                         {
                             using (SqlCommand cmd = new SqlCommand("[rtsp_AppDataInsert]", con, transaction))
                             {
-                                foreach (product ss in objorder.products)
+                                foreach (product objProduct in objorder.products)
                                 {
                                     cmd.Parameters.Clear();
                                     cmd.CommandType = System.Data.CommandType.StoredProcedure;
                                     cmd.Parameters.Add(new SqlParameter { ParameterName = "@APP_ORDER_ID", Value = objorder.id });
-                                    cmd.Parameters.Add(new SqlParameter { ParameterName = "@APP_product_ID", Value = ss.id });
-                                    cmd.Parameters.Add(new SqlParameter { ParameterName = "@APP_product_sku", Value = ss.product_sku });
-                                    cmd.Parameters.Add(new SqlParameter { ParameterName = "@APP_Product_karat", Value = ss.karat });
-                                    cmd.Parameters.Add(new SqlParameter { ParameterName = "@APP_Product_Size", Value = ss.size });
-                                    cmd.Parameters.Add(new SqlParameter { ParameterName = "@App_Product_WR", Value = ss.weight_range });
-                                    cmd.Parameters.Add(new SqlParameter { ParameterName = "@APP_Product_Stamping", Value = ss.stamping });
-                                    cmd.Parameters.Add(new SqlParameter { ParameterName = "@APP_Product_reference", Value = ss.reference });
-                                    cmd.Parameters.Add(new SqlParameter { ParameterName = "@App_product_SPI", Value = ss.special_instructions });
-                                    cmd.Parameters.Add(new SqlParameter { ParameterName = "@App_Product_Audio", Value = ss.audio });
-                                    cmd.Parameters.Add(new SqlParameter { ParameterName = "@App_product_Image", Value = ss.image });
+                                    cmd.Parameters.Add(new SqlParameter { ParameterName = "@APP_product_ID", Value = objProduct.id });
+                                    cmd.Parameters.Add(new SqlParameter { ParameterName = "@APP_product_sku", Value = objProduct.product_sku });
+                                    cmd.Parameters.Add(new SqlParameter { ParameterName = "@APP_Product_karat", Value = objProduct.karat });
+                                    cmd.Parameters.Add(new SqlParameter { ParameterName = "@APP_Product_Size", Value = objProduct.size });
+                                    cmd.Parameters.Add(new SqlParameter { ParameterName = "@App_Product_WR", Value = objProduct.weight_range });
+                                    cmd.Parameters.Add(new SqlParameter { ParameterName = "@APP_Product_Stamping", Value = objProduct.stamping });
+                                    cmd.Parameters.Add(new SqlParameter { ParameterName = "@APP_Product_reference", Value = objProduct.reference });
+                                    cmd.Parameters.Add(new SqlParameter { ParameterName = "@App_product_SPI", Value = objProduct.special_instructions });
+                                    cmd.Parameters.Add(new SqlParameter { ParameterName = "@App_Product_Audio", Value = objProduct.audio });
+                                    cmd.Parameters.Add(new SqlParameter { ParameterName = "@App_product_Image", Value = objProduct.image });
 
-                                    Object ds = cmd.ExecuteScalar();
+                                    cmd.ExecuteScalar();
 
                                     responses.Response_Code = "1";
                                     responses.Response_Message = "successfully Saved";
