@@ -44,8 +44,8 @@ namespace NorleLin
         public static DirectoryEntry GetDirectoryEntry()
         {
             DirectoryEntry de = new DirectoryEntry();
-            de.Path = "LDAP://corp.example";
-            de.Username = "Administrator";
+            de.Path = ADFullPath;
+            de.Username = ADAdminUser;
             de.Password = ADAdminPassword;
             return de;
         }
@@ -70,7 +70,7 @@ namespace NorleLin
                 de.Close();
                 return true;
             }
-            catch (Exception ex)
+            catch
             {
                 return false;
             }
@@ -153,12 +153,12 @@ namespace NorleLin
         {
             StringBuilder adPath = new StringBuilder();
 
-            string[] dPamain;
-            dPamain = ADServer.Split('.');
-            for (int x = 0; x <= dPamain.GetUpperBound(0); x++)
+            string[] domainParts;
+            domainParts = ADServer.Split('.');
+            for (int x = 0; x <= domainParts.GetUpperBound(0); x++)
             {
-                adPath.Append("DC=" + dPamain[x]);
-                if (x < dPamain.GetUpperBound(0))
+                adPath.Append("DC=" + domainParts[x]);
+                if (x < domainParts.GetUpperBound(0))
                 {
                     adPath.Append(",");
                 }
