@@ -77,7 +77,7 @@ namespace NorleLin.IXRELIN
             catch (Exception ex)
             {
                 mList.Response_Code = "-1";
-                mList.Response_Message = "Error in retreving mess:" + ex.Message.ToString();
+                mList.Response_Message = "Error in retreving mess:" + ex.Message;
                 return mList;
             }
         }
@@ -131,7 +131,7 @@ namespace NorleLin.IXRELIN
             catch (Exception ex)
             {
                 mList.Response_Code = "-1";
-                mList.Response_Message = "Error in retreving mess:" + ex.Message.ToString();
+                mList.Response_Message = "Error in retreving mess:" + ex.Message;
                 return mList;
             }
         }
